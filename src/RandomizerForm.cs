@@ -517,5 +517,10 @@ namespace FFIV_The_Lunarian_Shuffle
             int SeedNum = new Random().Next(1000000000);
             return MakeRando(SeedNum);
         }
+
+        private string MakeRando(int SeedNum)
+        {
+            return "";
+        }
     }
 }
