@@ -160,29 +160,39 @@ namespace FFIV_The_Lunarian_Shuffle
                 string str;
                 string[] shuffleStr = new string[] { "FFIV_TLS_", Seed.ToString() };
                 str = string.Concat(shuffleStr);
-                if (this.SuperHardModeCheckBox.Checked)
-                    str = string.Concat(str, "S");
-                if (this.HardModeCheckBox.Checked)
-                    str = string.Concat(str, "H");
-                if (this.DuplicateCharactersCheckBox.Checked)
-                    str = string.Concat(str, "D");
-                if (this.ExtraEXPCheckBox.Checked)
-                    str = string.Concat(str, "E");
-                if (this.YtoRunCheckBox.Checked)
-                    str = string.Concat(str, "Y");
-                if (this.ShortCutscenesCheckBox.Checked)
-                    str = string.Concat(str, "C");
-                if (this.GolbezCheckBox.Checked)
-                    str = string.Concat(str, "G");
-                if (this.MatchMusicCheckBox.Checked)
-                    str = string.Concat(str, "M");
-                if (this.RandomNamesCheckBox.Checked)
-                    str = string.Concat(str, "N");
+                str = string.Concat(str, this.GetOptionLetters());
                 // The name has no folder, so the file lands in the current working directory.
                 str = string.Concat(str, ".smc");
                 return str;
             }
             return this.saveFileDialog1.FileName;
+        }
+
+        /// <summary>
+        /// One letter per active option, in the fixed order of the automatic file name.
+        /// </summary>
+        private string GetOptionLetters()
+        {
+            string str = "";
+            if (this.SuperHardModeCheckBox.Checked)
+                str = string.Concat(str, "S");
+            if (this.HardModeCheckBox.Checked)
+                str = string.Concat(str, "H");
+            if (this.DuplicateCharactersCheckBox.Checked)
+                str = string.Concat(str, "D");
+            if (this.ExtraEXPCheckBox.Checked)
+                str = string.Concat(str, "E");
+            if (this.YtoRunCheckBox.Checked)
+                str = string.Concat(str, "Y");
+            if (this.ShortCutscenesCheckBox.Checked)
+                str = string.Concat(str, "C");
+            if (this.GolbezCheckBox.Checked)
+                str = string.Concat(str, "G");
+            if (this.MatchMusicCheckBox.Checked)
+                str = string.Concat(str, "M");
+            if (this.RandomNamesCheckBox.Checked)
+                str = string.Concat(str, "N");
+            return str;
         }
         
         private void DuplicateCharactersCheckBox_CheckedChanged(object sender, EventArgs e)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
@@ -518,9 +519,279 @@ namespace FFIV_The_Lunarian_Shuffle
             return MakeRando(SeedNum);
         }
 
+        /// <summary>
+        /// Builds the randomized image from a copy of OriginalBuffer and writes it to
+        /// GetOutputFileName(SeedNum). Every draw comes from one generator seeded with SeedNum, in a
+        /// fixed order, so one seed with one set of options always gives the same image.
+        /// </summary>
         private string MakeRando(int SeedNum)
         {
-            return "";
+            string S = Environment.NewLine;
+            Random RNG = new Random(SeedNum);
+            StringBuilder Log = new StringBuilder();
+            // The details go into the log only in debug mode, which never reports the seed.
+            StringBuilder Details = new StringBuilder();
+
+            byte[] ROM = ROMPatcher.PatchOriginal(OriginalBuffer, Properties.Resources.PatchData);
+            if (this.ShortCutscenesCheckBox.Checked)
+                ROM = ROMPatcher.PatchOriginal(ROM, Properties.Resources.PatchDataFastCutscenes);
+            FFIVCharacter.Initialize(ROM);
+
+            List<StoryRole> Roles = GetStoryRoles();
+            List<CharacterID> CharacterOrderList = ChooseCharacterOrder(RNG);
+            WriteCharacters(ROM, Roles, CharacterOrderList, RNG, Log, Details);
+
+            if (this.DebugCheckBox.Checked)
+                Log.Append(Details.ToString());
+            else
+                Log.Append("Seed: " + SeedNum + S + "Options: " + GetOptionLetters() + S);
+            string FileName = GetOutputFileName(SeedNum);
+            try
+            {
+                System.IO.File.WriteAllBytes(FileName, ROM);
+                Log.Append("Wrote the randomized ROM: " + S + FileName + S);
+            }
+            catch (System.IO.IOException)
+            {
+                Log.Append("Unable to write the randomized ROM: " + S + FileName + S);
+            }
+            return Log.ToString();
+        }
+
+        private const int CharacterRecords = 0x7A900;
+        private const int LevelUpPointers = 0x7B500;
+        private const int LevelUpBank = 0x70000;
+        private const int InitialEquipment = 0x7AB00;
+        private const int CommandBlocks = 0x9FD55;
+        private const int DefaultNames = 0x7A710;
+        private const int VillainNameSlot = 0x0C;
+        private const int NPCSprites = 0x97000;
+        private const int NPCSpriteCount = 511;
+        private const byte AdultRydiaNPCSprite = 0x0B;
+        private const int GolbezJob = 0x0F;
+        /// <summary>
+        /// Super Hard's level 10 Tellah table is 50 bytes longer than his role's space, so it goes
+        /// into the room after the level-up data, which ends at 0x7C3C7 (free room unverified).
+        /// </summary>
+        private const int LongLevelUpSpace = 0x7C3C8;
+
+        /// <summary>
+        /// One of the 13 roles of the original story: who first played it, the level its player
+        /// joins at, its character record, its actors (the joining instances, first one first),
+        /// its own level-up space and its name slot.
+        /// </summary>
+        private class StoryRole
+        {
+            public CharacterID Original;
+            public int JoinLevel;
+            public int Record;
+            public int[] Actors;
+            public int LevelUpSpace;
+            public int LevelUpSpaceLength;
+            public int NameSlot;
+
+            public StoryRole(CharacterID SetOriginal, int SetJoinLevel, int SetRecord, int[] SetActors, int SetLevelUpSpace, int SetNameSlot)
+            {
+                Original = SetOriginal;
+                JoinLevel = SetJoinLevel;
+                Record = SetRecord;
+                Actors = SetActors;
+                LevelUpSpace = SetLevelUpSpace;
+                // The space holds the levels after the original join level up to 70, then 8 bytes.
+                LevelUpSpaceLength = (70 - SetJoinLevel) * 5 + 8;
+                NameSlot = SetNameSlot;
+            }
+        }
+
+        /// <summary>
+        /// The roles in CharacterID order. PCecil shares DKCecil's name slot, and his role comes
+        /// later, so the Paladin's name is the one written there.
+        /// </summary>
+        private List<StoryRole> GetStoryRoles()
+        {
+            List<StoryRole> Roles = new List<StoryRole>(13);
+            Roles.Add(new StoryRole(CharacterID.DKCecil, 10, 0x00, new int[] { 1 }, 0x7B528, 0x00));
+            Roles.Add(new StoryRole(CharacterID.Kain, 10, 0x01, new int[] { 2, 15, 20 }, 0x7B65C, 0x01));
+            Roles.Add(new StoryRole(CharacterID.Rydia, 1, 0x02, new int[] { 3, 17 }, 0x7B790, 0x02));
+            Roles.Add(new StoryRole(CharacterID.Tellah, 20, 0x03, new int[] { 4, 10, 12 }, 0x7B8F1, 0x03));
+            Roles.Add(new StoryRole(CharacterID.Edward, 5, 0x04, new int[] { 5 }, 0x7B9F3, 0x04));
+            Roles.Add(new StoryRole(CharacterID.Rosa, 10, 0x05, new int[] { 6, 16 }, 0x7BB40, 0x05));
+            Roles.Add(new StoryRole(CharacterID.Yang, 10, 0x06, new int[] { 7, 13 }, 0x7BC74, 0x06));
+            Roles.Add(new StoryRole(CharacterID.Palom, 10, 0x07, new int[] { 8 }, 0x7BDA8, 0x07));
+            Roles.Add(new StoryRole(CharacterID.Porom, 10, 0x08, new int[] { 9 }, 0x7BEDC, 0x08));
+            Roles.Add(new StoryRole(CharacterID.PCecil, 1, 0x09, new int[] { 11 }, 0x7C010, 0x00));
+            Roles.Add(new StoryRole(CharacterID.Cid, 20, 0x0A, new int[] { 14 }, 0x7C171, 0x09));
+            Roles.Add(new StoryRole(CharacterID.Edge, 25, 0x0B, new int[] { 18 }, 0x7C273, 0x0A));
+            Roles.Add(new StoryRole(CharacterID.FuSoYa, 50, 0x0C, new int[] { 19 }, 0x7C35C, 0x0B));
+            // Tellah's replacement joins at level 10 in Super Hard Mode.
+            if (this.SuperHardModeCheckBox.Checked)
+                Roles[(int)CharacterID.Tellah].JoinLevel = 10;
+            return Roles;
+        }
+
+        /// <summary>
+        /// Fisher-Yates shuffle with the run's generator.
+        /// </summary>
+        private static void Shuffle<T>(List<T> ShuffleMe, Random RNG)
+        {
+            for (int i = ShuffleMe.Count - 1; i > 0; i--)
+            {
+                int j = RNG.Next(i + 1);
+                T temp = ShuffleMe[i];
+                ShuffleMe[i] = ShuffleMe[j];
+                ShuffleMe[j] = temp;
+            }
+        }
+
+        /// <summary>
+        /// Returns the 13 characters who play the roles, index = role. Golbez is a candidate only
+        /// with his box checked.
+        /// </summary>
+        private List<CharacterID> ChooseCharacterOrder(Random RNG)
+        {
+            List<CharacterID> Candidates = new List<CharacterID>(14);
+            for (int i = 0; i < 13; i++)
+                Candidates.Add((CharacterID)i);
+            if (this.GolbezCheckBox.Checked)
+                Candidates.Add(CharacterID.Golbez);
+            List<CharacterID> Order = new List<CharacterID>(13);
+
+            if (!this.DuplicateCharactersCheckBox.Checked)
+            {
+                // A plain reordering; with Golbez one candidate is left out.
+                Shuffle(Candidates, RNG);
+                Order.AddRange(Candidates.Take(13));
+            }
+            else if (this.CharacterCounterRadioButton.Checked)
+            {
+                int Count = RNG.Next(this.CharacterCounterDialog.MinimumCharacters, this.CharacterCounterDialog.MaximumCharacters + 1);
+                Shuffle(Candidates, RNG);
+                List<CharacterID> Chosen = Candidates.Take(Count).ToList();
+                // Each chosen character plays at least one role.
+                Order.AddRange(Chosen);
+                while (Order.Count < 13)
+                    Order.Add(Chosen[RNG.Next(Chosen.Count)]);
+                Shuffle(Order, RNG);
+            }
+            else if (this.CharacterSpecifierRadioButton.Checked)
+            {
+                List<CharacterRangeControl> Ranges = this.CharacterSpecifierDialog.CharacterRanges;
+                foreach (CharacterID Candidate in Candidates)
+                    for (int i = 0; i < Ranges[(int)Candidate].Minimum; i++)
+                        Order.Add(Candidate);
+                while (Order.Count < 13)
+                {
+                    List<CharacterID> Open = Candidates.FindAll(c => Order.Count(o => o == c) < Ranges[(int)c].Maximum);
+                    // The dialog's check counts Golbez's maximum even without him; if the others
+                    // can't fill the roles, anyone may.
+                    if (Open.Count == 0)
+                        Open = Candidates;
+                    Order.Add(Open[RNG.Next(Open.Count)]);
+                }
+                Shuffle(Order, RNG);
+            }
+            else
+            {
+                // Each candidate is in the pool twice; in Hard Mode the usual endgame five only once.
+                List<CharacterID> Pool = new List<CharacterID>(28);
+                foreach (CharacterID Candidate in Candidates)
+                {
+                    Pool.Add(Candidate);
+                    if (!(this.HardModeCheckBox.Checked && (Candidate == CharacterID.PCecil || Candidate == CharacterID.Kain ||
+                        Candidate == CharacterID.Rydia || Candidate == CharacterID.Rosa || Candidate == CharacterID.Edge)))
+                        Pool.Add(Candidate);
+                }
+                for (int i = 0; i < 13; i++)
+                    Order.Add(Pool[RNG.Next(Pool.Count)]);
+            }
+            return Order;
+        }
+
+        /// <summary>
+        /// Writes each role's record, level-up table, command lists, starting equipment, name and
+        /// cutscene sprites for the character who plays it, and Golbez's art when he is in the
+        /// party.
+        /// </summary>
+        private void WriteCharacters(byte[] ROM, List<StoryRole> Roles, List<CharacterID> CharacterOrderList, Random RNG, StringBuilder Log, StringBuilder Details)
+        {
+            string S = Environment.NewLine;
+            // Sprites are mapped all at once, so one change can't feed another.
+            byte[] SpriteMap = new byte[256];
+            for (int i = 0; i < 256; i++)
+                SpriteMap[i] = (byte)i;
+
+            for (int r = 0; r < Roles.Count; r++)
+            {
+                StoryRole Role = Roles[r];
+                FFIVCharacter c = new FFIVCharacter(FFIVCharacter.GetCharacterByID(CharacterOrderList[r]));
+                c.Level = Role.JoinLevel;
+                c.InitialActor = Role.Actors[0];
+
+                byte[] Record = (byte[])c.InitialStatsByLevel[c.Level].Clone();
+                Record[0] = (byte)((Record[0] & 0xE0) | c.InitialActor);
+                Record[1] = (byte)((Record[1] & 0xF0) | FFIVCharacter.GetJobByCharacterID(c.MyID));
+                ROMPatcher.CopyToROM(Record, ROM, CharacterRecords + 32 * Role.Record);
+
+                byte[] LevelUps = c.GetLevelUpTable(c.Level);
+                int LevelUpStart = Role.LevelUpSpace;
+                if (LevelUps.Length > Role.LevelUpSpaceLength)
+                {
+                    LevelUpStart = LongLevelUpSpace;
+                    // The pointer addresses the entry for level 1 in the bank.
+                    int Pointer = LevelUpStart - LevelUpBank - (c.Level - 1) * 5;
+                    foreach (int Actor in Role.Actors)
+                    {
+                        ROM[LevelUpPointers + 2 * (Actor - 1)] = (byte)(Pointer & 0xFF);
+                        ROM[LevelUpPointers + 2 * (Actor - 1) + 1] = (byte)(Pointer >> 8);
+                    }
+                }
+                ROMPatcher.CopyToROM(LevelUps, ROM, LevelUpStart);
+
+                for (int k = 0; k < Role.Actors.Length; k++)
+                {
+                    ROMPatcher.CopyToROM(c.CommandLists[k], ROM, CommandBlocks + 5 * (Role.Actors[k] - 1));
+                    // Later actors get no equipment, so a returning character keeps what it left with.
+                    byte[] Equipment = new byte[7];
+                    if (k == 0)
+                        Equipment = c.GetInitialEquipment(c.Level, RNG, this.HardModeCheckBox.Checked);
+                    ROMPatcher.CopyToROM(Equipment, ROM, InitialEquipment + 7 * (Role.Actors[k] - 1));
+                }
+
+                byte[] Name = c.Name;
+                if (this.CombinedNameCheckBox.Checked)
+                    Name = c.GetCombinedName(Role.Original);
+                else if (this.RandomNamesCheckBox.Checked)
+                    Name = c.GetRandomName(RNG);
+                ROMPatcher.CopyToROM(Name, ROM, DefaultNames + 6 * Role.NameSlot);
+
+                // Golbez's 0xFF means no cutscene sprite of his own: his roles' NPCs keep theirs.
+                if (c.npcSprite != 0xFF)
+                {
+                    SpriteMap[FFIVCharacter.GetCharacterByID(Role.Original).npcSprite] = c.npcSprite;
+                    if (Role.Original == CharacterID.Rydia)
+                        SpriteMap[AdultRydiaNPCSprite] = c.npcSprite;
+                }
+                Details.Append(Role.Original + " is played by " + c.MyID + " at level " + c.Level + "." + S);
+            }
+            for (int i = 0; i < NPCSpriteCount; i++)
+                ROM[NPCSprites + i] = SpriteMap[ROM[NPCSprites + i]];
+
+            if (CharacterOrderList.Contains(CharacterID.Golbez))
+            {
+                ROMPatcher.CopyToROM(Properties.Resources.GolbezCombatArt, ROM, 0xD0000 + 0x800 * GolbezJob);
+                ROMPatcher.CopyToROM(Properties.Resources.GolbezCombatPalette, ROM, 0xE7D00 + 0x20 * GolbezJob);
+                ROMPatcher.CopyToROM(Properties.Resources.GolbezXMenuArt, ROM, 0xED3C0 + 0x180 * GolbezJob);
+                ROMPatcher.CopyToROM(Properties.Resources.GolbezXMenuPalette, ROM, 0x686D0 + 0x10 * GolbezJob);
+                ROMPatcher.CopyToROM(Properties.Resources.GolbezNPC, ROM, 0xD8000 + 0x300 * GolbezJob);
+                // Someone who plays no role takes his place as the villain.
+                List<CharacterID> Outsiders = new List<CharacterID>(13);
+                for (int i = 0; i < 13; i++)
+                    if (!CharacterOrderList.Contains((CharacterID)i))
+                        Outsiders.Add((CharacterID)i);
+                CharacterID Villain = Outsiders[RNG.Next(Outsiders.Count)];
+                ROMPatcher.CopyToROM(FFIVCharacter.GetCharacterByID(Villain).Name, ROM, DefaultNames + 6 * VillainNameSlot);
+                Log.Append("Golbez joins the party; " + Villain + " takes his place as the villain." + S);
+            }
         }
     }
 }
