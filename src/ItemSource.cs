@@ -25,6 +25,14 @@ namespace FFIV_The_Lunarian_Shuffle
             get { return myType; }
         }
 
+        /// <summary>
+        /// Where in the image the source writes.
+        /// </summary>
+        public int Address
+        {
+            get { return ROMPointer; }
+        }
+
         public int Level
         {
             get { return this.level; }

@@ -540,6 +540,7 @@ namespace FFIV_The_Lunarian_Shuffle
             List<StoryRole> Roles = GetStoryRoles();
             List<CharacterID> CharacterOrderList = ChooseCharacterOrder(RNG);
             WriteCharacters(ROM, Roles, CharacterOrderList, RNG, Log, Details);
+            RandomizeItems(ROM, CharacterOrderList, RNG, Details);
 
             if (this.DebugCheckBox.Checked)
                 Log.Append(Details.ToString());
@@ -705,6 +706,966 @@ namespace FFIV_The_Lunarian_Shuffle
                     Order.Add(Pool[RNG.Next(Pool.Count)]);
             }
             return Order;
+        }
+
+        /// <summary>
+        /// Draws are offered this many times to a source before it gives up.
+        /// </summary>
+        private const int ItemTries = 1000;
+
+        /// <summary>
+        /// Every item the randomizer places. Users are the characters whose job may equip it, and
+        /// an empty list means anyone; goodness runs from 1 (a Cure2, plain arrows) to 10 (the best
+        /// endgame gear), and the levels are the party levels at which it may turn up.
+        /// </summary>
+        private List<Item> GetItems(List<CharacterID> CharacterOrderList)
+        {
+            CharacterID[] Anyone = new CharacterID[0];
+            // Golbez can equip what Dark Knight Cecil can.
+            CharacterID[] Dark = { CharacterID.DKCecil, CharacterID.Golbez };
+            CharacterID[] Paladin = { CharacterID.PCecil };
+            // Legend and Excalbur go only to whoever plays the Paladin's role.
+            CharacterID[] Holy = { CharacterOrderList[(int)CharacterID.PCecil] };
+            CharacterID[] KainOnly = { CharacterID.Kain };
+            CharacterID[] RydiaOnly = { CharacterID.Rydia };
+            CharacterID[] EdwardOnly = { CharacterID.Edward };
+            CharacterID[] CidOnly = { CharacterID.Cid };
+            CharacterID[] EdgeOnly = { CharacterID.Edge };
+            CharacterID[] YangEdge = { CharacterID.Yang, CharacterID.Edge };
+            CharacterID[] KainPaladin = { CharacterID.Kain, CharacterID.PCecil };
+            CharacterID[] Knights = { CharacterID.Kain, CharacterID.PCecil, CharacterID.Cid };
+            CharacterID[] Samurai = { CharacterID.Kain, CharacterID.PCecil, CharacterID.Cid, CharacterID.Edge };
+            CharacterID[] Strong = { CharacterID.Kain, CharacterID.Rydia, CharacterID.Yang, CharacterID.PCecil, CharacterID.Cid, CharacterID.Edge };
+            CharacterID[] Knives = { CharacterID.Kain, CharacterID.Rydia, CharacterID.Edward, CharacterID.Palom, CharacterID.PCecil, CharacterID.Edge };
+            CharacterID[] Rods = { CharacterID.Rydia, CharacterID.Tellah, CharacterID.Palom, CharacterID.FuSoYa };
+            CharacterID[] Staves = { CharacterID.Rydia, CharacterID.Tellah, CharacterID.Rosa, CharacterID.Porom, CharacterID.PCecil, CharacterID.FuSoYa };
+            CharacterID[] StrongStaves = { CharacterID.Rydia, CharacterID.Tellah, CharacterID.Rosa, CharacterID.Porom, CharacterID.FuSoYa };
+            CharacterID[] Mages = { CharacterID.Rydia, CharacterID.Tellah, CharacterID.Rosa, CharacterID.Palom, CharacterID.Porom, CharacterID.PCecil, CharacterID.FuSoYa };
+            CharacterID[] Ladies = { CharacterID.Rydia, CharacterID.Rosa, CharacterID.Porom };
+            CharacterID[] Bows = { CharacterID.Rydia, CharacterID.Edward, CharacterID.Rosa, CharacterID.Palom, CharacterID.Porom, CharacterID.PCecil,
+                CharacterID.Cid, CharacterID.FuSoYa };
+            CharacterID[] Rings = { CharacterID.Rydia, CharacterID.Tellah, CharacterID.Edward, CharacterID.Rosa, CharacterID.Yang, CharacterID.Palom,
+                CharacterID.Porom, CharacterID.Edge, CharacterID.FuSoYa };
+            CharacterID[] AllButDark = { CharacterID.Kain, CharacterID.Rydia, CharacterID.Tellah, CharacterID.Edward, CharacterID.Rosa, CharacterID.Yang,
+                CharacterID.Palom, CharacterID.Porom, CharacterID.PCecil, CharacterID.Cid, CharacterID.Edge, CharacterID.FuSoYa };
+
+            List<Item> Items = new List<Item>();
+            Items.Add(new Item(0x01, ItemType.Weapon, 10, 35, 3, YangEdge, false)); // FireClaw
+            Items.Add(new Item(0x02, ItemType.Weapon, 10, 35, 3, YangEdge, false)); // IceClaw
+            Items.Add(new Item(0x03, ItemType.Weapon, 10, 35, 3, YangEdge, false)); // ThunderClaw
+            Items.Add(new Item(0x04, ItemType.Weapon, 15, 45, 4, YangEdge, false)); // CharmClaw
+            Items.Add(new Item(0x05, ItemType.Weapon, 20, 50, 4, YangEdge, false)); // PoisonClaw
+            Items.Add(new Item(0x06, ItemType.Weapon, 25, 99, 6, YangEdge, false)); // CatClaw
+            Items.Add(new Item(0x07, ItemType.Weapon, 1, 20, 1, Rods, false)); // Rod
+            Items.Add(new Item(0x08, ItemType.Weapon, 5, 30, 2, Rods, false)); // IceRod
+            Items.Add(new Item(0x09, ItemType.Weapon, 5, 30, 2, Rods, false)); // FlameRod
+            Items.Add(new Item(0x0A, ItemType.Weapon, 10, 35, 3, Rods, false)); // ThunderRod
+            Items.Add(new Item(0x0B, ItemType.Weapon, 15, 45, 4, Rods, false)); // ChangeRod
+            Items.Add(new Item(0x0C, ItemType.Weapon, 20, 50, 5, Rods, false)); // CharmRod
+            Items.Add(new Item(0x0D, ItemType.Weapon, 35, 99, 8, Rods, false)); // StardustRod
+            Items.Add(new Item(0x0E, ItemType.Weapon, 30, 99, 7, Rods, false)); // LilithRod
+            Items.Add(new Item(0x0F, ItemType.Weapon, 1, 20, 1, Staves, false)); // Staff
+            Items.Add(new Item(0x10, ItemType.Weapon, 5, 30, 2, Staves, false)); // CureStaff
+            Items.Add(new Item(0x11, ItemType.Weapon, 15, 40, 4, Staves, false)); // SilverStaff
+            Items.Add(new Item(0x12, ItemType.Weapon, 20, 50, 5, StrongStaves, false)); // PowerStaff
+            Items.Add(new Item(0x13, ItemType.Weapon, 25, 60, 6, StrongStaves, false)); // LunarStaff
+            Items.Add(new Item(0x14, ItemType.Weapon, 35, 99, 7, StrongStaves, false)); // LifeStaff
+            Items.Add(new Item(0x15, ItemType.Weapon, 25, 60, 5, StrongStaves, false)); // SilenceStaff
+            Items.Add(new Item(0x16, ItemType.Weapon, 1, 20, 2, Dark, false)); // ShadowSword
+            Items.Add(new Item(0x17, ItemType.Weapon, 5, 30, 3, Dark, false)); // DarknessSword
+            Items.Add(new Item(0x18, ItemType.Weapon, 10, 40, 4, Dark, false)); // BlackSword
+            Items.Add(new Item(0x19, ItemType.Weapon, 15, 40, 5, Holy, false)); // Legend
+            Items.Add(new Item(0x1A, ItemType.Weapon, 30, 99, 8, Paladin, false)); // LightSword
+            Items.Add(new Item(0x1B, ItemType.Weapon, 35, 99, 9, Holy, false)); // Excalbur
+            Items.Add(new Item(0x1C, ItemType.Weapon, 20, 50, 5, KainPaladin, false)); // FireBrand
+            Items.Add(new Item(0x1D, ItemType.Weapon, 20, 50, 5, KainPaladin, false)); // IceBrand
+            Items.Add(new Item(0x1E, ItemType.Weapon, 30, 99, 7, KainPaladin, false)); // Defense
+            Items.Add(new Item(0x1F, ItemType.Weapon, 25, 60, 6, KainPaladin, false)); // DrainSword
+            Items.Add(new Item(0x20, ItemType.Weapon, 15, 45, 4, KainPaladin, false)); // Ancient
+            Items.Add(new Item(0x21, ItemType.Weapon, 25, 60, 6, KainPaladin, false)); // Slumber
+            Items.Add(new Item(0x22, ItemType.Weapon, 30, 99, 7, KainPaladin, false)); // MedusaSword
+            Items.Add(new Item(0x23, ItemType.Weapon, 10, 30, 2, KainOnly, false)); // Spear
+            Items.Add(new Item(0x24, ItemType.Weapon, 30, 99, 7, KainOnly, false)); // WindSpear
+            Items.Add(new Item(0x25, ItemType.Weapon, 20, 50, 5, KainOnly, false)); // FlameSpear
+            Items.Add(new Item(0x26, ItemType.Weapon, 20, 50, 5, KainOnly, false)); // BlizzardSpear
+            Items.Add(new Item(0x27, ItemType.Weapon, 40, 99, 9, KainOnly, false)); // DragoonSpear
+            Items.Add(new Item(0x28, ItemType.Weapon, 35, 99, 8, KainOnly, false)); // WhiteSpear
+            Items.Add(new Item(0x29, ItemType.Weapon, 25, 60, 6, KainOnly, false)); // DrainSpear
+            Items.Add(new Item(0x2A, ItemType.Weapon, 30, 99, 8, KainOnly, false)); // Gungnir
+            Items.Add(new Item(0x2B, ItemType.Weapon, 20, 45, 4, EdgeOnly, false)); // Short
+            Items.Add(new Item(0x2C, ItemType.Weapon, 25, 50, 5, EdgeOnly, false)); // Middle
+            Items.Add(new Item(0x2D, ItemType.Weapon, 30, 60, 6, EdgeOnly, false)); // Long
+            Items.Add(new Item(0x2E, ItemType.Weapon, 35, 99, 7, EdgeOnly, false)); // NinjaSword
+            Items.Add(new Item(0x2F, ItemType.Weapon, 40, 99, 9, EdgeOnly, false)); // Murasame
+            Items.Add(new Item(0x30, ItemType.Weapon, 45, 99, 10, EdgeOnly, false)); // Masamune
+            Items.Add(new Item(0x31, ItemType.Weapon, 40, 99, 8, Knives, false)); // Assassin
+            Items.Add(new Item(0x32, ItemType.Weapon, 30, 99, 6, Knives, false)); // MuteDagger
+            Items.Add(new Item(0x33, ItemType.Weapon, 15, 40, 3, RydiaOnly, false)); // Whip
+            Items.Add(new Item(0x34, ItemType.Weapon, 20, 50, 4, RydiaOnly, false)); // Chain
+            Items.Add(new Item(0x35, ItemType.Weapon, 25, 60, 5, RydiaOnly, false)); // BlitzWhip
+            Items.Add(new Item(0x36, ItemType.Weapon, 35, 99, 7, RydiaOnly, false)); // FlameWhip
+            Items.Add(new Item(0x37, ItemType.Weapon, 40, 99, 8, RydiaOnly, false)); // DragonWhip
+            Items.Add(new Item(0x38, ItemType.Weapon, 10, 35, 3, Knights, false)); // HandAxe
+            Items.Add(new Item(0x39, ItemType.Weapon, 20, 50, 5, Knights, false)); // DwarfAxe
+            Items.Add(new Item(0x3A, ItemType.Weapon, 25, 60, 6, Knights, false)); // OgreAxe
+            Items.Add(new Item(0x3B, ItemType.Weapon, 15, 45, 4, Knives, false)); // SilverDagger
+            Items.Add(new Item(0x3C, ItemType.Weapon, 10, 40, 4, Knives, false)); // Dancing
+            Items.Add(new Item(0x3D, ItemType.Weapon, 25, 60, 5, KainPaladin, false)); // SilverSword
+            Items.Add(new Item(0x3E, ItemType.Weapon, 45, 99, 9, EdgeOnly, false)); // Spoon
+            Items.Add(new Item(0x3F, ItemType.Weapon, 45, 99, 10, Paladin, false)); // CrystalSword
+            Items.Add(new Item(0x40, ItemType.Weapon, 25, 99, 5, EdgeOnly, false)); // Shuriken
+            Items.Add(new Item(0x41, ItemType.Weapon, 35, 99, 7, EdgeOnly, false)); // NinjaStar
+            Items.Add(new Item(0x42, ItemType.Weapon, 20, 50, 4, EdgeOnly, false)); // Boomrang
+            Items.Add(new Item(0x43, ItemType.Weapon, 35, 99, 7, EdgeOnly, false)); // FullMoon
+            Items.Add(new Item(0x44, ItemType.Weapon, 5, 30, 3, EdwardOnly, false)); // DreamerHarp
+            Items.Add(new Item(0x45, ItemType.Weapon, 10, 35, 4, EdwardOnly, false)); // CharmHarp
+            Items.Add(new Item(0x47, ItemType.Weapon, 30, 99, 7, Knights, false)); // PoisonAxe
+            Items.Add(new Item(0x48, ItemType.Weapon, 40, 99, 8, Knights, false)); // RuneAxe
+            Items.Add(new Item(0x49, ItemType.Weapon, 20, 50, 5, CidOnly, false)); // SilverHammer
+            Items.Add(new Item(0x4A, ItemType.Weapon, 25, 60, 6, CidOnly, false)); // EarthHammer
+            Items.Add(new Item(0x4B, ItemType.Weapon, 15, 40, 3, CidOnly, false)); // WoodenHammer
+            Items.Add(new Item(0x4C, ItemType.Weapon, 35, 99, 8, KainPaladin, false)); // Avenger
+            Items.Add(new Item(0x4D, ItemType.Weapon, 1, 20, 1, Bows, false)); // ShortBow
+            Items.Add(new Item(0x4E, ItemType.Weapon, 5, 30, 2, Bows, false)); // CrossBow
+            Items.Add(new Item(0x4F, ItemType.Weapon, 15, 40, 3, Bows, false)); // GreatBow
+            Items.Add(new Item(0x50, ItemType.Weapon, 20, 50, 5, Bows, false)); // Archer
+            Items.Add(new Item(0x51, ItemType.Weapon, 30, 99, 7, Bows, false)); // ElvenBow
+            Items.Add(new Item(0x52, ItemType.Weapon, 35, 99, 8, Bows, false)); // SamuraiBow
+            Items.Add(new Item(0x53, ItemType.Weapon, 45, 99, 10, Bows, false)); // ArtemisBow
+            Items.Add(new Item(0x54, ItemType.Ammo, 1, 25, 1, Bows, false)); // IronArrow
+            Items.Add(new Item(0x55, ItemType.Ammo, 5, 35, 2, Bows, false)); // WhiteArrow
+            Items.Add(new Item(0x56, ItemType.Ammo, 15, 45, 3, Bows, false)); // FireArrow
+            Items.Add(new Item(0x57, ItemType.Ammo, 15, 45, 3, Bows, false)); // IceArrow
+            Items.Add(new Item(0x58, ItemType.Ammo, 15, 45, 3, Bows, false)); // LitArrow
+            Items.Add(new Item(0x59, ItemType.Ammo, 20, 50, 4, Bows, false)); // DarknessArrow
+            Items.Add(new Item(0x5A, ItemType.Ammo, 20, 55, 4, Bows, false)); // PoisonArrow
+            Items.Add(new Item(0x5B, ItemType.Ammo, 25, 60, 4, Bows, false)); // MuteArrow
+            Items.Add(new Item(0x5C, ItemType.Ammo, 30, 99, 5, Bows, false)); // CharmArrow
+            Items.Add(new Item(0x5D, ItemType.Ammo, 35, 99, 6, Bows, false)); // SamuraiArrow
+            Items.Add(new Item(0x5E, ItemType.Ammo, 40, 99, 7, Bows, false)); // MedusaArrow
+            Items.Add(new Item(0x5F, ItemType.Ammo, 45, 99, 8, Bows, false)); // ArtemisArrow
+            Items.Add(new Item(0x61, ItemType.Armor, 5, 30, 2, Knights, false)); // IronShield
+            Items.Add(new Item(0x62, ItemType.Armor, 1, 20, 2, Dark, false)); // ShadowShield
+            Items.Add(new Item(0x63, ItemType.Armor, 10, 40, 3, Dark, false)); // BlackShield
+            Items.Add(new Item(0x64, ItemType.Armor, 15, 45, 4, Paladin, false)); // PaladinShield
+            Items.Add(new Item(0x65, ItemType.Armor, 20, 45, 4, Knights, false)); // SilverShield
+            Items.Add(new Item(0x66, ItemType.Armor, 20, 50, 5, Knights, false)); // FireShield
+            Items.Add(new Item(0x67, ItemType.Armor, 25, 55, 5, Knights, false)); // IceShield
+            Items.Add(new Item(0x68, ItemType.Armor, 30, 60, 6, Knights, false)); // DiamondShield
+            Items.Add(new Item(0x69, ItemType.Armor, 30, 99, 7, Knights, false)); // Aegis
+            Items.Add(new Item(0x6A, ItemType.Armor, 35, 99, 8, Knights, false)); // SamuraiShield
+            Items.Add(new Item(0x6B, ItemType.Armor, 40, 99, 9, Knights, false)); // DragoonShield
+            Items.Add(new Item(0x6C, ItemType.Armor, 45, 99, 10, Paladin, false)); // CrystalShield
+            Items.Add(new Item(0x6D, ItemType.Armor, 5, 30, 2, Knights, false)); // IronHelm
+            Items.Add(new Item(0x6E, ItemType.Armor, 1, 20, 2, Dark, false)); // ShadowHelm
+            Items.Add(new Item(0x6F, ItemType.Armor, 5, 30, 3, Dark, false)); // DarknessHelm
+            Items.Add(new Item(0x70, ItemType.Armor, 10, 40, 3, Dark, false)); // BlackHelm
+            Items.Add(new Item(0x71, ItemType.Armor, 15, 45, 4, Paladin, false)); // PaladinHelm
+            Items.Add(new Item(0x72, ItemType.Armor, 20, 45, 4, Knights, false)); // SilverHelm
+            Items.Add(new Item(0x73, ItemType.Armor, 30, 60, 6, Knights, false)); // DiamondHelm
+            Items.Add(new Item(0x74, ItemType.Armor, 35, 99, 8, Samurai, false)); // SamuraiHelm
+            Items.Add(new Item(0x75, ItemType.Armor, 40, 99, 9, Knights, false)); // DragoonHelm
+            Items.Add(new Item(0x76, ItemType.Armor, 45, 99, 10, Paladin, false)); // CrystalHelm
+            Items.Add(new Item(0x77, ItemType.Armor, 1, 20, 1, AllButDark, false)); // Cap
+            Items.Add(new Item(0x78, ItemType.Armor, 1, 25, 2, AllButDark, false)); // LeatherHat
+            Items.Add(new Item(0x79, ItemType.Armor, 15, 40, 3, Mages, false)); // GaeaHat
+            Items.Add(new Item(0x7A, ItemType.Armor, 20, 50, 5, Mages, false)); // WizardHat
+            Items.Add(new Item(0x7B, ItemType.Armor, 25, 60, 6, Ladies, false)); // Tiara
+            Items.Add(new Item(0x7C, ItemType.Armor, 45, 99, 10, AllButDark, false)); // Ribbon
+            Items.Add(new Item(0x7D, ItemType.Armor, 10, 40, 3, AllButDark, false)); // Headband
+            Items.Add(new Item(0x7E, ItemType.Armor, 25, 60, 5, AllButDark, false)); // Bandanna
+            Items.Add(new Item(0x7F, ItemType.Armor, 35, 99, 7, AllButDark, false)); // NinjaHat
+            Items.Add(new Item(0x80, ItemType.Armor, 40, 99, 8, AllButDark, false)); // GlassMask
+            Items.Add(new Item(0x81, ItemType.Armor, 5, 30, 2, Knights, false)); // IronArmor
+            Items.Add(new Item(0x82, ItemType.Armor, 1, 20, 2, Dark, false)); // ShadowArmor
+            Items.Add(new Item(0x83, ItemType.Armor, 5, 30, 3, Dark, false)); // DarknessArmor
+            Items.Add(new Item(0x84, ItemType.Armor, 10, 40, 3, Dark, false)); // BlackArmor
+            Items.Add(new Item(0x85, ItemType.Armor, 15, 45, 4, Paladin, false)); // PaladinArmor
+            Items.Add(new Item(0x86, ItemType.Armor, 20, 45, 4, Knights, false)); // SilverArmor
+            Items.Add(new Item(0x87, ItemType.Armor, 20, 50, 5, Knights, false)); // FireArmor
+            Items.Add(new Item(0x88, ItemType.Armor, 25, 55, 5, Knights, false)); // IceArmor
+            Items.Add(new Item(0x89, ItemType.Armor, 30, 60, 6, Knights, false)); // DiamondArmor
+            Items.Add(new Item(0x8A, ItemType.Armor, 35, 99, 8, Samurai, false)); // SamuraiArmor
+            Items.Add(new Item(0x8B, ItemType.Armor, 40, 99, 9, Knights, false)); // DragoonArmor
+            Items.Add(new Item(0x8C, ItemType.Armor, 45, 99, 10, Paladin, false)); // CrystalArmor
+            Items.Add(new Item(0x8D, ItemType.Armor, 1, 15, 1, AllButDark, false)); // Cloth
+            Items.Add(new Item(0x8E, ItemType.Armor, 1, 25, 2, AllButDark, false)); // LeatherArmor
+            Items.Add(new Item(0x8F, ItemType.Armor, 15, 40, 3, Mages, false)); // GaeaRobe
+            Items.Add(new Item(0x90, ItemType.Armor, 20, 50, 4, Mages, false)); // WizardRobe
+            Items.Add(new Item(0x91, ItemType.Armor, 25, 55, 5, Rods, false)); // BlackRobe
+            Items.Add(new Item(0x92, ItemType.Armor, 30, 99, 6, Mages, false)); // SorcererRobe
+            Items.Add(new Item(0x93, ItemType.Armor, 40, 99, 8, Staves, false)); // WhiteRobe
+            Items.Add(new Item(0x94, ItemType.Armor, 35, 99, 7, AllButDark, false)); // PowerRobe
+            Items.Add(new Item(0x95, ItemType.Armor, 45, 99, 9, Ladies, false)); // HeroineRobe
+            Items.Add(new Item(0x96, ItemType.Armor, 10, 35, 2, AllButDark, false)); // Prisoner
+            Items.Add(new Item(0x97, ItemType.Armor, 5, 30, 2, AllButDark, false)); // Bard
+            Items.Add(new Item(0x98, ItemType.Armor, 15, 40, 3, AllButDark, false)); // Karate
+            Items.Add(new Item(0x99, ItemType.Armor, 25, 60, 5, AllButDark, false)); // BlBelt
+            Items.Add(new Item(0x9A, ItemType.Armor, 50, 99, 10, AllButDark, false)); // Adamant
+            Items.Add(new Item(0x9B, ItemType.Armor, 40, 99, 8, EdgeOnly, false)); // NinjaArmor
+            Items.Add(new Item(0x9C, ItemType.Armor, 5, 30, 2, Samurai, false)); // IronGauntlet
+            Items.Add(new Item(0x9D, ItemType.Armor, 1, 20, 2, Dark, false)); // ShadowGauntlet
+            Items.Add(new Item(0x9E, ItemType.Armor, 5, 30, 3, Dark, false)); // DarknessGauntlet
+            Items.Add(new Item(0x9F, ItemType.Armor, 10, 40, 3, Dark, false)); // BlackGauntlet
+            Items.Add(new Item(0xA0, ItemType.Armor, 15, 45, 4, Paladin, false)); // PaladinGauntlet
+            Items.Add(new Item(0xA1, ItemType.Armor, 20, 45, 4, Samurai, false)); // SilverGauntlet
+            Items.Add(new Item(0xA2, ItemType.Armor, 30, 60, 6, Knights, false)); // DiamondGauntlet
+            Items.Add(new Item(0xA3, ItemType.Armor, 30, 99, 7, Strong, false)); // Zeus
+            Items.Add(new Item(0xA4, ItemType.Armor, 35, 99, 8, Samurai, false)); // SamuraiGauntlet
+            Items.Add(new Item(0xA5, ItemType.Armor, 40, 99, 9, Knights, false)); // DragoonGauntlet
+            Items.Add(new Item(0xA6, ItemType.Armor, 45, 99, 10, Paladin, false)); // CrystalGauntlet
+            Items.Add(new Item(0xA7, ItemType.Armor, 1, 25, 1, Rings, false)); // IronRing
+            Items.Add(new Item(0xA8, ItemType.Armor, 5, 30, 2, AllButDark, false)); // RubyRing
+            Items.Add(new Item(0xA9, ItemType.Armor, 15, 40, 3, Rings, false)); // SilverRing
+            Items.Add(new Item(0xAA, ItemType.Armor, 25, 60, 5, Strong, false)); // Strength
+            Items.Add(new Item(0xAB, ItemType.Armor, 20, 50, 5, Rings, false)); // Rune
+            Items.Add(new Item(0xAC, ItemType.Armor, 40, 99, 8, AllButDark, false)); // CrystalRing
+            Items.Add(new Item(0xAD, ItemType.Armor, 30, 60, 6, Rings, false)); // DiamondRing
+            Items.Add(new Item(0xAE, ItemType.Armor, 45, 99, 9, AllButDark, false)); // Protect
+            Items.Add(new Item(0xAF, ItemType.Armor, 30, 99, 2, Anyone, false)); // Cursed
+            Items.Add(new Item(0xB0, ItemType.Consumable, 5, 30, 2, Anyone, false)); // Bomb
+            Items.Add(new Item(0xB1, ItemType.Consumable, 20, 60, 4, Anyone, false)); // BigBomb
+            Items.Add(new Item(0xB2, ItemType.Consumable, 5, 30, 2, Anyone, false)); // Notus
+            Items.Add(new Item(0xB3, ItemType.Consumable, 25, 99, 5, Anyone, false)); // Boreas
+            Items.Add(new Item(0xB4, ItemType.Consumable, 20, 60, 4, Anyone, false)); // ThorRage
+            Items.Add(new Item(0xB5, ItemType.Consumable, 5, 30, 2, Anyone, false)); // ZeusRage
+            Items.Add(new Item(0xB6, ItemType.Consumable, 30, 99, 6, Anyone, false)); // Stardust
+            Items.Add(new Item(0xB7, ItemType.Consumable, 20, 99, 4, Anyone, false)); // Succubus
+            Items.Add(new Item(0xB8, ItemType.Consumable, 20, 99, 4, Anyone, false)); // Vampire
+            Items.Add(new Item(0xB9, ItemType.Consumable, 15, 60, 3, Anyone, false)); // Bacchus
+            Items.Add(new Item(0xBA, ItemType.Consumable, 20, 99, 5, Anyone, false)); // Hermes
+            Items.Add(new Item(0xBB, ItemType.Consumable, 15, 50, 4, Anyone, false)); // HrGlass1
+            Items.Add(new Item(0xBC, ItemType.Consumable, 30, 99, 6, Anyone, false)); // HrGlass2
+            Items.Add(new Item(0xBD, ItemType.Consumable, 40, 99, 8, Anyone, false)); // HrGlass3
+            Items.Add(new Item(0xBE, ItemType.Consumable, 10, 50, 3, Anyone, false)); // SilkWeb
+            Items.Add(new Item(0xBF, ItemType.Consumable, 10, 60, 3, Anyone, false)); // Illusion
+            Items.Add(new Item(0xC0, ItemType.Consumable, 20, 99, 5, Anyone, false)); // FireBomb
+            Items.Add(new Item(0xC1, ItemType.Consumable, 20, 60, 4, Anyone, false)); // Blizzard
+            Items.Add(new Item(0xC2, ItemType.Consumable, 25, 99, 5, Anyone, false)); // LitBolt
+            Items.Add(new Item(0xC3, ItemType.Consumable, 20, 99, 5, Anyone, false)); // StarVeil
+            Items.Add(new Item(0xC4, ItemType.Consumable, 30, 99, 6, Anyone, false)); // Kamikaze
+            Items.Add(new Item(0xC5, ItemType.Consumable, 40, 99, 8, Anyone, false)); // MoonVeil
+            Items.Add(new Item(0xC6, ItemType.Consumable, 15, 60, 4, Anyone, false)); // MuteBell
+            Items.Add(new Item(0xC7, ItemType.Consumable, 25, 99, 6, Anyone, false)); // GaiaDrum
+            Items.Add(new Item(0xC9, ItemType.Consumable, 30, 99, 6, Anyone, false)); // Coffin
+            Items.Add(new Item(0xCA, ItemType.Consumable, 35, 99, 7, Anyone, false)); // Grimoire
+            Items.Add(new Item(0xCB, ItemType.Consumable, 1, 50, 1, Anyone, false)); // Bestiary
+            Items.Add(new Item(0xCC, ItemType.Consumable, 20, 99, 3, Anyone, false)); // Alarm
+            Items.Add(new Item(0xCD, ItemType.Consumable, 15, 99, 4, Anyone, false)); // Unihorn
+            Items.Add(new Item(0xCE, ItemType.Consumable, 1, 30, 1, Anyone, false)); // Cure1
+            Items.Add(new Item(0xCF, ItemType.Consumable, 10, 99, 1, Anyone, false)); // Cure2
+            Items.Add(new Item(0xD0, ItemType.Consumable, 25, 99, 4, Anyone, false)); // Cure3
+            Items.Add(new Item(0xD1, ItemType.Consumable, 5, 99, 3, Anyone, false)); // Ether1
+            Items.Add(new Item(0xD2, ItemType.Consumable, 25, 99, 5, Anyone, false)); // Ether2
+            Items.Add(new Item(0xD3, ItemType.Consumable, 20, 99, 8, Anyone, false)); // Elixir
+            Items.Add(new Item(0xD4, ItemType.Consumable, 1, 99, 2, Anyone, false)); // Life
+            Items.Add(new Item(0xDD, ItemType.Consumable, 1, 99, 1, Anyone, false)); // Heal
+            Items.Add(new Item(0xDF, ItemType.Consumable, 30, 99, 7, Anyone, false)); // AuApple
+            Items.Add(new Item(0xE0, ItemType.Consumable, 20, 99, 6, Anyone, false)); // AgApple
+            Items.Add(new Item(0xE1, ItemType.Consumable, 30, 99, 7, Anyone, false)); // SomaDrop
+            Items.Add(new Item(0xE2, ItemType.Consumable, 1, 40, 2, Anyone, false)); // Tent
+            Items.Add(new Item(0xE3, ItemType.Consumable, 20, 99, 4, Anyone, false)); // Cabin
+            Items.Add(new Item(0xE5, ItemType.Consumable, 15, 99, 3, Anyone, false)); // Exit
+            Items.Add(new Item(0xE6, ItemType.Consumable, 1, 99, 1, Anyone, false)); // EagleEye
+            Items.Add(new Item(0xEB, ItemType.Consumable, 1, 50, 1, Anyone, false)); // Carrot
+            Items.Add(new Item(0xED, ItemType.Consumable, 20, 99, 2, Anyone, false)); // Whistle
+            // The summon orbs teach Rydia once, so each is unique.
+            Items.Add(new Item(0xE7, ItemType.Consumable, 5, 40, 4, RydiaOnly, true)); // Imp
+            Items.Add(new Item(0xE8, ItemType.Consumable, 15, 50, 5, RydiaOnly, true)); // BombOrb
+            Items.Add(new Item(0xE9, ItemType.Consumable, 20, 60, 6, RydiaOnly, true)); // Cocka
+            Items.Add(new Item(0xEA, ItemType.Consumable, 25, 70, 7, RydiaOnly, true)); // Mage
+            // The "cures just one status" items are back only in Super Hard Mode.
+            if (this.SuperHardModeCheckBox.Checked)
+            {
+                Items.Add(new Item(0xD5, ItemType.Consumable, 1, 99, 1, Anyone, false)); // Soft
+                Items.Add(new Item(0xD6, ItemType.Consumable, 1, 99, 1, Anyone, false)); // MaidKiss
+                Items.Add(new Item(0xD7, ItemType.Consumable, 1, 99, 1, Anyone, false)); // Mallet
+                Items.Add(new Item(0xD8, ItemType.Consumable, 1, 99, 1, Anyone, false)); // DietFood
+                Items.Add(new Item(0xD9, ItemType.Consumable, 1, 99, 1, Anyone, false)); // EchoNote
+                Items.Add(new Item(0xDA, ItemType.Consumable, 1, 99, 1, Anyone, false)); // Eyedrops
+                Items.Add(new Item(0xDB, ItemType.Consumable, 1, 99, 1, Anyone, false)); // Antidote
+                Items.Add(new Item(0xDC, ItemType.Consumable, 1, 99, 1, Anyone, false)); // Cross
+            }
+            return Items;
+        }
+
+        /// <summary>
+        /// The shops, each at its 8 bytes with its original item count; level and goodness follow
+        /// where the town is in the story. The Pass shop (0x1F) keeps its item.
+        /// </summary>
+        private List<Shop> GetShops()
+        {
+            List<Shop> Shops = new List<Shop>();
+            Shops.Add(new Shop(10, 1, 4, ItemType.Weapon, 4, 0x9A300)); // 00 Kaipo
+            Shops.Add(new Shop(14, 1, 5, ItemType.FabulShop, 6, 0x9A308)); // 01 Fabul
+            Shops.Add(new Shop(15, 1, 5, ItemType.Weapon, 5, 0x9A310)); // 02 Mysidia
+            Shops.Add(new Shop(17, 1, 5, ItemType.Weapon, 5, 0x9A318)); // 03 Baron
+            Shops.Add(new Shop(18, 1, 5, ItemType.Weapon, 5, 0x9A320)); // 04 Toroia
+            Shops.Add(new Shop(25, 1, 6, ItemType.Weapon, 4, 0x9A328)); // 05 Silvera
+            Shops.Add(new Shop(23, 1, 6, ItemType.Weapon, 5, 0x9A330)); // 06 Dwarf Castle
+            Shops.Add(new Shop(26, 1, 6, ItemType.Weapon, 7, 0x9A338)); // 07 Cave Eblan
+            Shops.Add(new Shop(24, 1, 6, ItemType.Weapon, 5, 0x9A340)); // 08 Tomra
+            Shops.Add(new Shop(30, 1, 7, ItemType.Weapon, 3, 0x9A348)); // 09 Kokkol
+            Shops.Add(new Shop(10, 1, 4, ItemType.Armor, 4, 0x9A350)); // 0A Kaipo
+            Shops.Add(new Shop(15, 1, 5, ItemType.Armor, 7, 0x9A358)); // 0B Mysidia
+            Shops.Add(new Shop(17, 1, 5, ItemType.Armor, 3, 0x9A360)); // 0C Baron
+            Shops.Add(new Shop(18, 1, 5, ItemType.Armor, 5, 0x9A368)); // 0D Toroia
+            Shops.Add(new Shop(25, 1, 6, ItemType.Armor, 4, 0x9A370)); // 0E Silvera
+            Shops.Add(new Shop(23, 1, 6, ItemType.Armor, 5, 0x9A378)); // 0F Dwarf Castle
+            Shops.Add(new Shop(26, 1, 6, ItemType.Armor, 3, 0x9A380)); // 10 Cave Eblan
+            Shops.Add(new Shop(24, 1, 6, ItemType.Armor, 6, 0x9A388)); // 11 Tomra
+            Shops.Add(new Shop(45, 1, 8, ItemType.ItemShop, 7, 0x9A390)); // 12 Hummingway
+            Shops.Add(new Shop(10, 1, 4, ItemType.ItemShop, 6, 0x9A398)); // 13 Baron, Kaipo, Fabul, Toroia, Agart
+            Shops.Add(new Shop(15, 1, 5, ItemType.ItemShop, 7, 0x9A3A0)); // 14 Mysidia
+            Shops.Add(new Shop(25, 1, 6, ItemType.ItemShop, 1, 0x9A3A8)); // 15 Silvera
+            Shops.Add(new Shop(20, 1, 5, ItemType.Weapon, 2, 0x9A3B0)); // 16 Mist
+            Shops.Add(new Shop(20, 1, 5, ItemType.Armor, 1, 0x9A3B8)); // 17 Mist
+            Shops.Add(new Shop(26, 1, 6, ItemType.ItemShop, 8, 0x9A3C0)); // 18 Cave Eblan
+            Shops.Add(new Shop(23, 1, 6, ItemType.ItemShop, 6, 0x9A3C8)); // 19 Dwarf Castle
+            Shops.Add(new Shop(22, 1, 6, ItemType.Weapon, 8, 0x9A3D0)); // 1A Agart
+            Shops.Add(new Shop(22, 1, 6, ItemType.Armor, 5, 0x9A3D8)); // 1B Agart
+            Shops.Add(new Shop(30, 1, 7, ItemType.Weapon, 7, 0x9A3E0)); // 1C Feymarch
+            Shops.Add(new Shop(30, 1, 7, ItemType.Armor, 2, 0x9A3E8)); // 1D Feymarch
+            Shops.Add(new Shop(24, 1, 6, ItemType.ItemShop, 8, 0x9A3F0)); // 1E Tomra, Dwarf Castle inn, Feymarch inn
+            Shops.Add(new Shop(30, 1, 7, ItemType.Weapon, 2, 0x9A400)); // 20 Ninja Stars
+            return Shops;
+        }
+
+        /// <summary>
+        /// The chests, each at its flags byte. Town chests are low; dungeon chests reach further
+        /// along; treasure rooms may be great or terrible; guarded chests are okay to great and
+        /// hold equipment, unless they held a consumable.
+        /// </summary>
+        private List<TreasureChest> GetChests(out List<TreasureChest> FinalChests)
+        {
+            // Super Hard: every source's minimum goodness is 1.
+            int Guarded = this.SuperHardModeCheckBox.Checked ? 1 : 4;
+            List<TreasureChest> Chests = new List<TreasureChest>();
+            FinalChests = new List<TreasureChest>();
+            // 000 BaronTown (BaronTown)
+            Chests.Add(new TreasureChest(10, 1, 5, ItemType.Any, false, 0xA8303));
+            Chests.Add(new TreasureChest(10, 1, 5, ItemType.Any, false, 0xA8308));
+            Chests.Add(new TreasureChest(10, 1, 5, ItemType.Any, false, 0xA830D));
+            Chests.Add(new TreasureChest(10, 1, 5, ItemType.Any, false, 0xA8312));
+            Chests.Add(new TreasureChest(10, 1, 5, ItemType.Any, false, 0xA8317));
+            Chests.Add(new TreasureChest(10, 1, 5, ItemType.Any, false, 0xA831C));
+            Chests.Add(new TreasureChest(10, 1, 5, ItemType.Any, false, 0xA8321));
+            // 001 Mist (Mist Village)
+            Chests.Add(new TreasureChest(10, 1, 5, ItemType.Any, false, 0xA8367));
+            Chests.Add(new TreasureChest(10, 1, 5, ItemType.Any, false, 0xA836C));
+            Chests.Add(new TreasureChest(10, 1, 5, ItemType.Any, false, 0xA8371));
+            // 002 Kaipo (Kaipo)
+            Chests.Add(new TreasureChest(10, 1, 5, ItemType.Any, false, 0xA8399));
+            // 004 Silvera (Silvera)
+            Chests.Add(new TreasureChest(25, 1, 5, ItemType.Any, false, 0xA8402));
+            Chests.Add(new TreasureChest(25, 1, 5, ItemType.Any, false, 0xA8407));
+            Chests.Add(new TreasureChest(25, 1, 5, ItemType.Any, false, 0xA840C));
+            // 005 ToroiaTown (ToroiaTown)
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA8425));
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA842A));
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA842F));
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA8434));
+            // 006 Agart (Agart)
+            Chests.Add(new TreasureChest(22, 1, 5, ItemType.Any, false, 0xA845C));
+            // 00B BaronInn (Baron Town)
+            Chests.Add(new TreasureChest(10, 1, 5, ItemType.Any, false, 0xA8489));
+            Chests.Add(new TreasureChest(10, 1, 5, ItemType.Any, false, 0xA848E));
+            Chests.Add(new TreasureChest(10, 1, 5, ItemType.Any, false, 0xA8493));
+            Chests.Add(new TreasureChest(10, 1, 5, ItemType.Any, false, 0xA8498));
+            // 00C BaronEquipment (Baron Town)
+            Chests.Add(new TreasureChest(10, 1, 5, ItemType.Any, false, 0xA84A2));
+            Chests.Add(new TreasureChest(10, 1, 5, ItemType.Any, false, 0xA84A7));
+            // 00E RosaHouse (Baron Town)
+            Chests.Add(new TreasureChest(10, 1, 5, ItemType.Any, false, 0xA84AC));
+            Chests.Add(new TreasureChest(10, 1, 5, ItemType.Any, false, 0xA84B1));
+            // 00F RydiaHouse (Mist Village)
+            Chests.Add(new TreasureChest(10, 1, 5, ItemType.Any, false, 0xA84B6));
+            Chests.Add(new TreasureChest(10, 1, 5, ItemType.Any, false, 0xA84BB));
+            Chests.Add(new TreasureChest(10, 1, 5, ItemType.Any, false, 0xA84C0));
+            Chests.Add(new TreasureChest(10, 1, 5, ItemType.Any, false, 0xA84C5));
+            // 021 BlackChocoboForest (BlackChocoboForest)
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA851F));
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA8524));
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA8529));
+            // 02A BaronCastleLobby (Baron Castle)
+            Chests.Add(new TreasureChest(20, 1, 7, ItemType.Any, false, 0xA85F1));
+            Chests.Add(new TreasureChest(20, 1, 7, ItemType.Any, false, 0xA85F6));
+            Chests.Add(new TreasureChest(20, 1, 7, ItemType.Any, false, 0xA85FB));
+            // 02E BaronCastleEastHall (Baron Castle)
+            Chests.Add(new TreasureChest(20, 1, 7, ItemType.Any, false, 0xA864B));
+            Chests.Add(new TreasureChest(20, 1, 7, ItemType.Any, false, 0xA8650));
+            Chests.Add(new TreasureChest(20, 1, 7, ItemType.Any, false, 0xA8655));
+            Chests.Add(new TreasureChest(20, 1, 7, ItemType.Any, false, 0xA865A));
+            Chests.Add(new TreasureChest(20, 1, 7, ItemType.Any, false, 0xA865F));
+            Chests.Add(new TreasureChest(20, 1, 7, ItemType.Any, false, 0xA8664));
+            // 035 BaronCastleEastTower1F (Baron Castle)
+            Chests.Add(new TreasureChest(20, 1, 7, ItemType.Any, false, 0xA86A0));
+            Chests.Add(new TreasureChest(20, 1, 7, ItemType.Any, false, 0xA86A5));
+            Chests.Add(new TreasureChest(20, 1, 7, ItemType.Any, false, 0xA86AA));
+            Chests.Add(new TreasureChest(20, 1, 7, ItemType.Any, false, 0xA86AF));
+            // 036 BaronCastleEastTower2F (Baron Castle)
+            Chests.Add(new TreasureChest(20, 1, 7, ItemType.Any, false, 0xA86BE));
+            Chests.Add(new TreasureChest(20, 1, 7, ItemType.Any, false, 0xA86C3));
+            // 037 BaronCastleEastTower3F (Baron Castle)
+            Chests.Add(new TreasureChest(20, 1, 7, ItemType.Any, false, 0xA86CD));
+            Chests.Add(new TreasureChest(20, 1, 7, ItemType.Any, false, 0xA86D2));
+            Chests.Add(new TreasureChest(20, 1, 7, ItemType.Any, false, 0xA86D7));
+            Chests.Add(new TreasureChest(20, 1, 7, ItemType.Any, false, 0xA86DC));
+            Chests.Add(new TreasureChest(20, 1, 7, ItemType.Any, false, 0xA86E1));
+            // 038 BaronCastleEastTowerB1 (Baron Castle)
+            Chests.Add(new TreasureChest(20, 1, 7, ItemType.Any, false, 0xA86E6));
+            // 03A SewerEntrance (Old Water-way)
+            Chests.Add(new TreasureChest(19, 1, 7, ItemType.Any, false, 0xA86FA));
+            Chests.Add(new TreasureChest(19, 1, 7, ItemType.Any, false, 0xA86FF));
+            Chests.Add(new TreasureChest(19, 1, 7, ItemType.Any, false, 0xA8704));
+            // 03B SewerB3 (Old Water-way)
+            Chests.Add(new TreasureChest(19, 1, 7, ItemType.Any, false, 0xA8713));
+            Chests.Add(new TreasureChest(19, 1, 7, ItemType.Any, false, 0xA8718));
+            Chests.Add(new TreasureChest(19, 1, 7, ItemType.Any, false, 0xA871D));
+            // 03D SewerSaveRoom (Old Water-way)
+            Chests.Add(new TreasureChest(19, 1, 7, ItemType.Any, false, 0xA873B));
+            // 03E SewerB2 (Old Water-way)
+            Chests.Add(new TreasureChest(19, 1, 7, ItemType.Any, false, 0xA8740));
+            // 040 Damcyan2F (Damcyan)
+            Chests.Add(new TreasureChest(11, 1, 5, ItemType.Any, false, 0xA8754));
+            // 042 DamcyanTreasuryEntrance (Damcyan)
+            Chests.Add(new TreasureChest(11, 1, 5, ItemType.Any, false, 0xA8763));
+            Chests.Add(new TreasureChest(11, 1, 5, ItemType.Any, false, 0xA8768));
+            Chests.Add(new TreasureChest(11, 1, 5, ItemType.Any, false, 0xA876D));
+            // 043 DamcyanTreasuryDownstairs (Damcyan)
+            Chests.Add(new TreasureChest(11, 1, 5, ItemType.Any, false, 0xA877C));
+            Chests.Add(new TreasureChest(11, 1, 5, ItemType.Any, false, 0xA8781));
+            Chests.Add(new TreasureChest(11, 1, 5, ItemType.Any, false, 0xA8786));
+            Chests.Add(new TreasureChest(11, 1, 5, ItemType.Any, false, 0xA878B));
+            Chests.Add(new TreasureChest(11, 1, 5, ItemType.Any, false, 0xA8790));
+            Chests.Add(new TreasureChest(11, 1, 5, ItemType.Any, false, 0xA8795));
+            Chests.Add(new TreasureChest(11, 1, 5, ItemType.Any, false, 0xA879A));
+            Chests.Add(new TreasureChest(11, 1, 5, ItemType.Any, false, 0xA879F));
+            Chests.Add(new TreasureChest(11, 1, 5, ItemType.Any, false, 0xA87A4));
+            // 044 RoomToSewer (Baron Town)
+            Chests.Add(new TreasureChest(10, 1, 5, ItemType.Any, false, 0xA87A9));
+            // 049 FabulThroneRoom (Fabul)
+            Chests.Add(new TreasureChest(14, 1, 5, ItemType.Any, false, 0xA87DB));
+            Chests.Add(new TreasureChest(14, 1, 5, ItemType.Any, false, 0xA87E0));
+            Chests.Add(new TreasureChest(14, 1, 5, ItemType.Any, false, 0xA87E5));
+            Chests.Add(new TreasureChest(14, 1, 5, ItemType.Any, false, 0xA87EA));
+            // 04E FabulEastTower2F (Fabul)
+            Chests.Add(new TreasureChest(14, 1, 5, ItemType.Any, false, 0xA8817));
+            // 04F FabulKingRoom (Fabul)
+            Chests.Add(new TreasureChest(14, 1, 5, ItemType.Any, false, 0xA8826));
+            // 050 FabulWestTower1F (Fabul)
+            Chests.Add(new TreasureChest(14, 1, 5, ItemType.Any, false, 0xA8835));
+            Chests.Add(new TreasureChest(14, 1, 5, ItemType.Any, false, 0xA883A));
+            Chests.Add(new TreasureChest(14, 1, 5, ItemType.Any, false, 0xA883F));
+            Chests.Add(new TreasureChest(14, 1, 5, ItemType.Any, false, 0xA8844));
+            // 05B ToroiaCastlePotRoom (Toroia Castle)
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA88A3));
+            // 05C ToroiaCastleChestRoom (Toroia Castle)
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA88A8));
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA88AD));
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA88B2));
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA88B7));
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA88BC));
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA88C1));
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA88C6));
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA88CB));
+            // 05D ToroiaCastleTreasury (Toroia Castle)
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA88E9));
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA88EE));
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA88F3));
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA88F8));
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA88FD));
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA8902));
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA8907));
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA890C));
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA8911));
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA8916));
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA891B));
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA8920));
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA8925));
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA892A));
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA892F));
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA8934));
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA8939));
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA893E));
+            // 05E Eblan1F (Eblan Castle)
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA8943));
+            // 05F Eblan2F (Eblan Castle)
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA894D));
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA8952));
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA8957));
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA895C));
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA8961));
+            // 061 EblanWestTower1F (Eblan Castle)
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA8975));
+            Chests.Add(new TreasureChest(29, Guarded, 10, ItemType.WeaponArmor, true, 0xA897A));
+            // 062 EblanWestTower2F (Eblan Castle)
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA8984));
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA8989));
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA898E));
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA8993));
+            // 063 EblanEastTower1F (Eblan Castle)
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA899D));
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA89A2));
+            // 064 EblanEastTower2F (Eblan Castle)
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA89B1));
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA89B6));
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA89BB));
+            Chests.Add(new TreasureChest(29, Guarded, 10, ItemType.WeaponArmor, true, 0xA89C0));
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA89C5));
+            // 065 EblanBasement (Eblan Castle)
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA89D4));
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA89D9));
+            Chests.Add(new TreasureChest(29, Guarded, 10, ItemType.Consumable, true, 0xA89DE));
+            // 06C MistCave (MistCave)
+            Chests.Add(new TreasureChest(13, 1, 7, ItemType.Any, false, 0xA89E8));
+            Chests.Add(new TreasureChest(13, 1, 7, ItemType.Any, false, 0xA89ED));
+            Chests.Add(new TreasureChest(13, 1, 7, ItemType.Any, false, 0xA89F2));
+            Chests.Add(new TreasureChest(13, 1, 7, ItemType.Any, false, 0xA89F7));
+            // 06F WateryPass1F (Watery Pass)
+            Chests.Add(new TreasureChest(13, 1, 7, ItemType.Any, false, 0xA8A15));
+            Chests.Add(new TreasureChest(13, 1, 7, ItemType.Any, false, 0xA8A1A));
+            Chests.Add(new TreasureChest(13, 1, 7, ItemType.Any, false, 0xA8A1F));
+            Chests.Add(new TreasureChest(13, 1, 7, ItemType.Any, false, 0xA8A24));
+            Chests.Add(new TreasureChest(13, 1, 7, ItemType.Any, false, 0xA8A29));
+            // 070 WateryPass2F (Watery Pass)
+            Chests.Add(new TreasureChest(13, 1, 7, ItemType.Any, false, 0xA8A3D));
+            Chests.Add(new TreasureChest(13, 1, 7, ItemType.Any, false, 0xA8A42));
+            Chests.Add(new TreasureChest(13, 1, 7, ItemType.Any, false, 0xA8A47));
+            // 071 WateryPass3F (Watery Pass)
+            Chests.Add(new TreasureChest(13, 1, 7, ItemType.Any, false, 0xA8A60));
+            Chests.Add(new TreasureChest(13, 1, 7, ItemType.Any, false, 0xA8A65));
+            // 072 WateryPass4F (Watery Pass)
+            Chests.Add(new TreasureChest(13, 1, 7, ItemType.Any, false, 0xA8A74));
+            Chests.Add(new TreasureChest(13, 1, 7, ItemType.Any, false, 0xA8A79));
+            // 073 WateryPass5F (Watery Pass)
+            Chests.Add(new TreasureChest(13, 1, 7, ItemType.Any, false, 0xA8A88));
+            Chests.Add(new TreasureChest(13, 1, 7, ItemType.Any, false, 0xA8A8D));
+            Chests.Add(new TreasureChest(13, 1, 7, ItemType.Any, false, 0xA8A92));
+            Chests.Add(new TreasureChest(13, 1, 7, ItemType.Any, false, 0xA8A97));
+            // 075 Waterfall1F (Waterfall)
+            Chests.Add(new TreasureChest(14, 1, 7, ItemType.Any, false, 0xA8AB0));
+            Chests.Add(new TreasureChest(14, 1, 7, ItemType.Any, false, 0xA8AB5));
+            // 076 Waterfall2F (Waterfall)
+            Chests.Add(new TreasureChest(14, 1, 7, ItemType.Any, false, 0xA8ABF));
+            Chests.Add(new TreasureChest(14, 1, 7, ItemType.Any, false, 0xA8AC4));
+            // 077 AntlionCave1F (Antlion Cave)
+            Chests.Add(new TreasureChest(15, 1, 7, ItemType.Any, false, 0xA8AD8));
+            Chests.Add(new TreasureChest(15, 1, 7, ItemType.Any, false, 0xA8ADD));
+            Chests.Add(new TreasureChest(15, 1, 7, ItemType.Any, false, 0xA8AE2));
+            Chests.Add(new TreasureChest(15, 1, 7, ItemType.Any, false, 0xA8AE7));
+            Chests.Add(new TreasureChest(15, 1, 7, ItemType.Any, false, 0xA8AEC));
+            Chests.Add(new TreasureChest(15, 1, 7, ItemType.Any, false, 0xA8AF1));
+            // 078 AntlionCave2F (Antlion Cave)
+            Chests.Add(new TreasureChest(15, 1, 7, ItemType.Any, false, 0xA8B0A));
+            Chests.Add(new TreasureChest(15, 1, 7, ItemType.Any, false, 0xA8B0F));
+            Chests.Add(new TreasureChest(15, 1, 7, ItemType.Any, false, 0xA8B14));
+            // 07A AntlionCaveSaveRoom (Antlion Cave)
+            Chests.Add(new TreasureChest(15, 1, 7, ItemType.Any, false, 0xA8B37));
+            Chests.Add(new TreasureChest(15, 1, 7, ItemType.Any, false, 0xA8B3C));
+            Chests.Add(new TreasureChest(15, 1, 7, ItemType.Any, false, 0xA8B41));
+            // 07B AntlionCaveTreasureRoom (Antlion Cave)
+            Chests.Add(new TreasureChest(15, 1, 10, ItemType.Any, false, 0xA8B46));
+            // 07F MountHobsSummit (Mt. Hobs)
+            Chests.Add(new TreasureChest(16, 1, 7, ItemType.Any, false, 0xA8B5F));
+            // 081 MountHobsSave (Mt. Hobs)
+            Chests.Add(new TreasureChest(16, 1, 7, ItemType.Any, false, 0xA8B7D));
+            Chests.Add(new TreasureChest(16, 1, 7, ItemType.Any, false, 0xA8B82));
+            Chests.Add(new TreasureChest(16, 1, 7, ItemType.Any, false, 0xA8B87));
+            Chests.Add(new TreasureChest(16, 1, 7, ItemType.Any, false, 0xA8B8C));
+            // 083 WateryPassWaterfallRoom (Watery Pass)
+            Chests.Add(new TreasureChest(13, 1, 7, ItemType.Any, false, 0xA8B96));
+            Chests.Add(new TreasureChest(13, 1, 7, ItemType.Any, false, 0xA8B9B));
+            Chests.Add(new TreasureChest(13, 1, 7, ItemType.Any, false, 0xA8BA0));
+            // 084 MountOrdeals1F (Mt. Ordeals)
+            Chests.Add(new TreasureChest(18, 1, 7, ItemType.Any, false, 0xA8BA5));
+            Chests.Add(new TreasureChest(18, 1, 7, ItemType.Any, false, 0xA8BAA));
+            // 086 MountOrdeals3F (Mt. Ordeals)
+            Chests.Add(new TreasureChest(18, 1, 7, ItemType.Any, false, 0xA8BD2));
+            Chests.Add(new TreasureChest(18, 1, 7, ItemType.Any, false, 0xA8BD7));
+            // 08C CaveMagnes1F (Cave Magnes)
+            Chests.Add(new TreasureChest(22, 1, 7, ItemType.Any, false, 0xA8C31));
+            Chests.Add(new TreasureChest(22, 1, 7, ItemType.Any, false, 0xA8C36));
+            // 08D CaveMagnes2F (Cave Magnes)
+            Chests.Add(new TreasureChest(22, 1, 7, ItemType.Any, false, 0xA8C45));
+            // 08E CaveMagnesPitTreasureRoom (Cave Magnes)
+            Chests.Add(new TreasureChest(22, 1, 10, ItemType.Any, false, 0xA8C54));
+            Chests.Add(new TreasureChest(22, 1, 10, ItemType.Any, false, 0xA8C59));
+            // 090 CaveMagnesTorchTreasureRoom (Cave Magnes)
+            Chests.Add(new TreasureChest(22, 1, 10, ItemType.Any, false, 0xA8C6D));
+            Chests.Add(new TreasureChest(22, 1, 10, ItemType.Any, false, 0xA8C72));
+            Chests.Add(new TreasureChest(22, 1, 10, ItemType.Any, false, 0xA8C77));
+            // 091 CaveMagnes4F (Cave Magnes)
+            Chests.Add(new TreasureChest(22, 1, 7, ItemType.Any, false, 0xA8C7C));
+            // 093 CaveMagnes5F (Cave Magnes)
+            Chests.Add(new TreasureChest(22, 1, 7, ItemType.Any, false, 0xA8C86));
+            // 098 Zot1F (Tower of Zot)
+            Chests.Add(new TreasureChest(24, 1, 7, ItemType.Any, false, 0xA8CA4));
+            // 099 Zot2F (Tower of Zot)
+            Chests.Add(new TreasureChest(24, Guarded, 10, ItemType.WeaponArmor, true, 0xA8CB3));
+            // 09D Zot5F (Tower of Zot)
+            Chests.Add(new TreasureChest(24, 1, 7, ItemType.Any, false, 0xA8CD6));
+            Chests.Add(new TreasureChest(24, 1, 7, ItemType.Any, false, 0xA8CDB));
+            Chests.Add(new TreasureChest(24, 1, 7, ItemType.Any, false, 0xA8CE0));
+            Chests.Add(new TreasureChest(24, 1, 7, ItemType.Any, false, 0xA8CE5));
+            // 0A7 BabilB1 (Tower of Bab-il (upper))
+            Chests.Add(new TreasureChest(30, 1, 7, ItemType.Any, false, 0xA8D08));
+            Chests.Add(new TreasureChest(30, 1, 7, ItemType.Any, false, 0xA8D0D));
+            // 0A8 BabilB2 (Tower of Bab-il (upper))
+            Chests.Add(new TreasureChest(30, Guarded, 10, ItemType.WeaponArmor, true, 0xA8D26));
+            // 0A9 BabilB3 (Tower of Bab-il (upper))
+            Chests.Add(new TreasureChest(30, 1, 7, ItemType.Any, false, 0xA8D35));
+            // 0AA BabilB4 (Tower of Bab-il (upper))
+            Chests.Add(new TreasureChest(30, 1, 7, ItemType.Any, false, 0xA8D53));
+            // 0AC BabilB5 (Tower of Bab-il (upper))
+            Chests.Add(new TreasureChest(30, 1, 7, ItemType.Any, false, 0xA8D7B));
+            // 0B7 GiantChest (Giant of Bab-il)
+            Chests.Add(new TreasureChest(48, 1, 7, ItemType.Any, false, 0xA8DA8));
+            Chests.Add(new TreasureChest(48, 1, 7, ItemType.Any, false, 0xA8DAD));
+            Chests.Add(new TreasureChest(48, 1, 7, ItemType.Any, false, 0xA8DB2));
+            Chests.Add(new TreasureChest(48, 1, 7, ItemType.Any, false, 0xA8DB7));
+            Chests.Add(new TreasureChest(48, 1, 7, ItemType.Any, false, 0xA8DBC));
+            // 0B9 GiantStomach (Giant of Bab-il)
+            Chests.Add(new TreasureChest(48, 1, 7, ItemType.Any, false, 0xA8DCB));
+            Chests.Add(new TreasureChest(48, 1, 7, ItemType.Any, false, 0xA8DD0));
+            // 0BA GiantPassage (Giant of Bab-il)
+            Chests.Add(new TreasureChest(48, Guarded, 10, ItemType.Consumable, true, 0xA8DDF));
+            // 0C7 CaveEblanEntrance (Cave Eblana)
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA8E07));
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA8E0C));
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA8E11));
+            // 0C9 CaveEblanPass (Cave Eblana)
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA8E39));
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA8E3E));
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA8E43));
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA8E48));
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA8E4D));
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA8E52));
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA8E57));
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA8E5C));
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA8E61));
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA8E66));
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA8E6B));
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA8E70));
+            // 0CA CaveEblanExit (Cave Eblana)
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA8E89));
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA8E8E));
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA8E93));
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA8E98));
+            // 0CD CaveEblanSaveRoom (Cave Eblana)
+            Chests.Add(new TreasureChest(29, Guarded, 10, ItemType.WeaponArmor, true, 0xA8EBB));
+            // 0CE CaveEblanHospital (Cave Eblana)
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA8EC0));
+            Chests.Add(new TreasureChest(29, 1, 7, ItemType.Any, false, 0xA8EC5));
+            // 0CF FabulChocoboForest (FabulChocoboForest)
+            Chests.Add(new TreasureChest(14, 1, 5, ItemType.Any, false, 0xA8ECA));
+            // 0D1 MountOrdealsChocoboForest (Mt. Ordeals Chocobo Forest)
+            Chests.Add(new TreasureChest(15, 1, 5, ItemType.Any, false, 0xA8ECF));
+            // 0D2 BaronChocoboForest (BaronChocoboForest)
+            Chests.Add(new TreasureChest(17, 1, 5, ItemType.Any, false, 0xA8ED4));
+            // 0D3 TroiaChocoboForest (Toroia South Chocobo Forest)
+            Chests.Add(new TreasureChest(18, 1, 5, ItemType.Any, false, 0xA8ED9));
+            // 0D4 IslandChocoboForest (IslandChocoboForest)
+            Chests.Add(new TreasureChest(30, 1, 5, ItemType.Any, false, 0xA8EDE));
+            // 102 SmithyHouseMainFloor (Kokkol's House)
+            Chests.Add(new TreasureChest(30, 1, 5, ItemType.Any, false, 0xA8F0B));
+            Chests.Add(new TreasureChest(30, 1, 5, ItemType.Any, false, 0xA8F10));
+            Chests.Add(new TreasureChest(30, 1, 5, ItemType.Any, false, 0xA8F15));
+            // 103 SmithyRoom (Kokkol's House)
+            Chests.Add(new TreasureChest(30, 1, 5, ItemType.Any, false, 0xA8F1F));
+            // 106 TomraTreasury (Tomra)
+            Chests.Add(new TreasureChest(24, 1, 5, ItemType.Any, false, 0xA8F2E));
+            Chests.Add(new TreasureChest(24, 1, 5, ItemType.Any, false, 0xA8F33));
+            Chests.Add(new TreasureChest(24, 1, 5, ItemType.Any, false, 0xA8F38));
+            Chests.Add(new TreasureChest(24, 1, 5, ItemType.Any, false, 0xA8F3D));
+            Chests.Add(new TreasureChest(24, 1, 5, ItemType.Any, false, 0xA8F42));
+            Chests.Add(new TreasureChest(24, 1, 5, ItemType.Any, false, 0xA8F47));
+            // 10A DwarfCastleFatChocobo (Dwarf Castle)
+            Chests.Add(new TreasureChest(23, 1, 5, ItemType.Any, false, 0xA8F92));
+            Chests.Add(new TreasureChest(23, 1, 5, ItemType.Any, false, 0xA8F97));
+            Chests.Add(new TreasureChest(23, 1, 5, ItemType.Any, false, 0xA8F9C));
+            // 10B DwarfCastleTunnel (Dwarf Castle)
+            Chests.Add(new TreasureChest(23, 1, 5, ItemType.Any, false, 0xA8FBA));
+            Chests.Add(new TreasureChest(23, 1, 5, ItemType.Any, false, 0xA8FBF));
+            Chests.Add(new TreasureChest(23, 1, 5, ItemType.Any, false, 0xA8FC4));
+            // 110 DwarfCastleEastTower1F (Dwarf Castle)
+            Chests.Add(new TreasureChest(23, 1, 5, ItemType.Any, false, 0xA8FF6));
+            // 111 DwarfCastleInn (Dwarf Castle)
+            Chests.Add(new TreasureChest(23, 1, 5, ItemType.Any, false, 0xA900A));
+            // 115 BabilIcebrandRoom (Tower of Bab-il (lower))
+            Chests.Add(new TreasureChest(28, Guarded, 10, ItemType.WeaponArmor, true, 0xA9037));
+            // 116 BabilBlizzardRoom (Tower of Bab-il (lower))
+            Chests.Add(new TreasureChest(28, Guarded, 10, ItemType.WeaponArmor, true, 0xA903C));
+            // 117 BabilIceShieldRoom (Tower of Bab-il (lower))
+            Chests.Add(new TreasureChest(28, Guarded, 10, ItemType.WeaponArmor, true, 0xA9041));
+            // 118 BabilIceMailRoom (Tower of Bab-il (lower))
+            Chests.Add(new TreasureChest(28, Guarded, 10, ItemType.WeaponArmor, true, 0xA9046));
+            // 119 DwarfCastleEastTower3F (Dwarf Castle)
+            Chests.Add(new TreasureChest(23, 1, 5, ItemType.Any, false, 0xA904B));
+            Chests.Add(new TreasureChest(23, 1, 5, ItemType.Any, false, 0xA9050));
+            Chests.Add(new TreasureChest(23, 1, 5, ItemType.Any, false, 0xA9055));
+            Chests.Add(new TreasureChest(23, 1, 5, ItemType.Any, false, 0xA905A));
+            // 11A DwarfCastleWestTower3F (Dwarf Castle)
+            Chests.Add(new TreasureChest(23, 1, 5, ItemType.Any, false, 0xA905F));
+            Chests.Add(new TreasureChest(23, 1, 5, ItemType.Any, false, 0xA9064));
+            Chests.Add(new TreasureChest(23, 1, 5, ItemType.Any, false, 0xA9069));
+            Chests.Add(new TreasureChest(23, 1, 5, ItemType.Any, false, 0xA906E));
+            // 11B DwarfCastleTower2F (Dwarf Castle)
+            Chests.Add(new TreasureChest(23, 1, 5, ItemType.Any, false, 0xA9073));
+            Chests.Add(new TreasureChest(23, 1, 5, ItemType.Any, false, 0xA9078));
+            // 11D BabilFloorLugae (Tower of Bab-il (upper))
+            Chests.Add(new TreasureChest(30, 1, 7, ItemType.Any, false, 0xA9087));
+            // 11F BabilFloorAirship (Tower of Bab-il (upper))
+            Chests.Add(new TreasureChest(30, 1, 7, ItemType.Any, false, 0xA909B));
+            // 121 Babil1F (Tower of Bab-il (lower))
+            Chests.Add(new TreasureChest(28, 1, 7, ItemType.Any, false, 0xA90A5));
+            Chests.Add(new TreasureChest(28, 1, 7, ItemType.Any, false, 0xA90AA));
+            Chests.Add(new TreasureChest(28, 1, 7, ItemType.Any, false, 0xA90AF));
+            // 122 Babil2F (Tower of Bab-il (lower))
+            Chests.Add(new TreasureChest(28, 1, 7, ItemType.Any, false, 0xA90C3));
+            // 123 Babil3F (Tower of Bab-il (lower))
+            Chests.Add(new TreasureChest(28, 1, 7, ItemType.Any, false, 0xA90DC));
+            Chests.Add(new TreasureChest(28, 1, 7, ItemType.Any, false, 0xA90E1));
+            Chests.Add(new TreasureChest(28, 1, 7, ItemType.Any, false, 0xA90E6));
+            // 124 Babil4F (Tower of Bab-il (lower))
+            Chests.Add(new TreasureChest(28, 1, 7, ItemType.Any, false, 0xA90FA));
+            Chests.Add(new TreasureChest(28, 1, 7, ItemType.Any, false, 0xA90FF));
+            // 125 Babil5F (Tower of Bab-il (lower))
+            Chests.Add(new TreasureChest(28, 1, 7, ItemType.Any, false, 0xA9122));
+            Chests.Add(new TreasureChest(28, 1, 7, ItemType.Any, false, 0xA9127));
+            // 126 BabilFloorAirship2 (LowerBabil)
+            Chests.Add(new TreasureChest(28, 1, 7, ItemType.Any, false, 0xA913B));
+            // 127 BabilFloorIceMail2 (Tower of Bab-il (lower))
+            Chests.Add(new TreasureChest(28, 1, 7, ItemType.Any, false, 0xA9145));
+            // 128 BabilFloorLugae2 (LowerBabil)
+            Chests.Add(new TreasureChest(28, 1, 7, ItemType.Any, false, 0xA9154));
+            // 136 CaveOfSummons1F (Land of Monsters)
+            Chests.Add(new TreasureChest(33, 1, 7, ItemType.Any, false, 0xA91A4));
+            Chests.Add(new TreasureChest(33, 1, 7, ItemType.Any, false, 0xA91A9));
+            Chests.Add(new TreasureChest(33, 1, 7, ItemType.Any, false, 0xA91AE));
+            // 137 CaveOfSummons2F (Land of Monsters)
+            Chests.Add(new TreasureChest(33, 1, 7, ItemType.Any, false, 0xA91BD));
+            Chests.Add(new TreasureChest(33, 1, 7, ItemType.Any, false, 0xA91C2));
+            // 138 CaveOfSummons3F (Land of Monsters)
+            Chests.Add(new TreasureChest(33, Guarded, 10, ItemType.WeaponArmor, true, 0xA91CC));
+            Chests.Add(new TreasureChest(33, 1, 7, ItemType.Any, false, 0xA91D1));
+            Chests.Add(new TreasureChest(33, 1, 7, ItemType.Any, false, 0xA91D6));
+            Chests.Add(new TreasureChest(33, 1, 7, ItemType.Any, false, 0xA91DB));
+            Chests.Add(new TreasureChest(33, 1, 7, ItemType.Any, false, 0xA91E0));
+            Chests.Add(new TreasureChest(33, 1, 7, ItemType.Any, false, 0xA91E5));
+            // 13A Feymarch1F (Town of Monsters)
+            Chests.Add(new TreasureChest(30, 1, 5, ItemType.Any, false, 0xA91EF));
+            Chests.Add(new TreasureChest(30, 1, 5, ItemType.Any, false, 0xA91F4));
+            Chests.Add(new TreasureChest(30, 1, 5, ItemType.Any, false, 0xA91F9));
+            Chests.Add(new TreasureChest(30, 1, 5, ItemType.Any, false, 0xA91FE));
+            Chests.Add(new TreasureChest(30, 1, 5, ItemType.Any, false, 0xA9203));
+            // 13B FeymarchTreasury (Town of Monsters)
+            Chests.Add(new TreasureChest(30, 1, 5, ItemType.Any, false, 0xA9212));
+            Chests.Add(new TreasureChest(30, 1, 5, ItemType.Any, false, 0xA9217));
+            Chests.Add(new TreasureChest(30, 1, 5, ItemType.Any, false, 0xA921C));
+            Chests.Add(new TreasureChest(30, 1, 5, ItemType.Any, false, 0xA9221));
+            // 13D FeymarchSaveRoom (Town of Monsters)
+            Chests.Add(new TreasureChest(30, 1, 5, ItemType.Any, false, 0xA9244));
+            Chests.Add(new TreasureChest(30, 1, 5, ItemType.Any, false, 0xA9249));
+            // 145 SylvanCave1F (Sylvan Cave)
+            Chests.Add(new TreasureChest(35, 1, 7, ItemType.Any, false, 0xA9271));
+            Chests.Add(new TreasureChest(35, 1, 7, ItemType.Any, false, 0xA9276));
+            Chests.Add(new TreasureChest(35, 1, 7, ItemType.Any, false, 0xA927B));
+            Chests.Add(new TreasureChest(35, 1, 7, ItemType.Any, false, 0xA9280));
+            Chests.Add(new TreasureChest(35, 1, 7, ItemType.Any, false, 0xA9285));
+            Chests.Add(new TreasureChest(35, 1, 7, ItemType.Any, false, 0xA928A));
+            Chests.Add(new TreasureChest(35, 1, 7, ItemType.Any, false, 0xA928F));
+            Chests.Add(new TreasureChest(35, 1, 7, ItemType.Any, false, 0xA9294));
+            Chests.Add(new TreasureChest(35, 1, 7, ItemType.Any, false, 0xA9299));
+            Chests.Add(new TreasureChest(35, 1, 7, ItemType.Any, false, 0xA929E));
+            // 146 SylvanCave2F (Sylvan Cave)
+            Chests.Add(new TreasureChest(35, 1, 7, ItemType.Any, false, 0xA92AD));
+            Chests.Add(new TreasureChest(35, 1, 7, ItemType.Any, false, 0xA92B2));
+            Chests.Add(new TreasureChest(35, 1, 7, ItemType.Any, false, 0xA92B7));
+            Chests.Add(new TreasureChest(35, 1, 7, ItemType.Any, false, 0xA92BC));
+            Chests.Add(new TreasureChest(35, 1, 7, ItemType.Any, false, 0xA92C1));
+            Chests.Add(new TreasureChest(35, 1, 7, ItemType.Any, false, 0xA92C6));
+            Chests.Add(new TreasureChest(35, 1, 7, ItemType.Any, false, 0xA92CB));
+            Chests.Add(new TreasureChest(35, 1, 7, ItemType.Any, false, 0xA92D0));
+            Chests.Add(new TreasureChest(35, 1, 7, ItemType.Any, false, 0xA92D5));
+            Chests.Add(new TreasureChest(35, Guarded, 10, ItemType.WeaponArmor, true, 0xA92DA));
+            // 147 SylvanCave3F (Sylvan Cave)
+            Chests.Add(new TreasureChest(35, 1, 7, ItemType.Any, false, 0xA92F8));
+            Chests.Add(new TreasureChest(35, 1, 7, ItemType.Any, false, 0xA92FD));
+            Chests.Add(new TreasureChest(35, 1, 7, ItemType.Any, false, 0xA9302));
+            Chests.Add(new TreasureChest(35, 1, 7, ItemType.Any, false, 0xA9307));
+            // 148 SylvanCaveTreasury (Sylvan Cave)
+            Chests.Add(new TreasureChest(35, Guarded, 10, ItemType.Consumable, true, 0xA931B));
+            Chests.Add(new TreasureChest(35, Guarded, 10, ItemType.Consumable, true, 0xA9320));
+            Chests.Add(new TreasureChest(35, Guarded, 10, ItemType.Consumable, true, 0xA9325));
+            Chests.Add(new TreasureChest(35, Guarded, 10, ItemType.WeaponArmor, true, 0xA932A));
+            Chests.Add(new TreasureChest(35, Guarded, 10, ItemType.WeaponArmor, true, 0xA932F));
+            Chests.Add(new TreasureChest(35, Guarded, 10, ItemType.WeaponArmor, true, 0xA9334));
+            // 149 SylvanCaveYangRoom (Sylvan Cave)
+            Chests.Add(new TreasureChest(35, 1, 7, ItemType.Any, false, 0xA933E));
+            Chests.Add(new TreasureChest(35, 1, 7, ItemType.Any, false, 0xA9343));
+            // 14A SealedCave1F (Sealed Cave)
+            Chests.Add(new TreasureChest(38, 1, 7, ItemType.Any, false, 0xA9352));
+            // 14B SealedCaveRoomKatanaEther (Sealed Cave)
+            Chests.Add(new TreasureChest(38, 1, 7, ItemType.Any, false, 0xA9375));
+            Chests.Add(new TreasureChest(38, 1, 7, ItemType.Any, false, 0xA937A));
+            // 14C SealedCave2F (Sealed Cave)
+            Chests.Add(new TreasureChest(38, 1, 7, ItemType.Any, false, 0xA937F));
+            Chests.Add(new TreasureChest(38, 1, 7, ItemType.Any, false, 0xA9384));
+            // 14D SealedCave3F (Sealed Cave)
+            Chests.Add(new TreasureChest(38, 1, 7, ItemType.Any, false, 0xA9398));
+            Chests.Add(new TreasureChest(38, 1, 7, ItemType.Any, false, 0xA939D));
+            // 14E SealedCaveRoomKatanaNinjaHat (Sealed Cave)
+            Chests.Add(new TreasureChest(38, 1, 7, ItemType.Any, false, 0xA93D9));
+            Chests.Add(new TreasureChest(38, 1, 7, ItemType.Any, false, 0xA93DE));
+            // 14F SealedCaveRoomNinjaStarElixir (Sealed Cave)
+            Chests.Add(new TreasureChest(38, 1, 7, ItemType.Any, false, 0xA93E3));
+            Chests.Add(new TreasureChest(38, 1, 7, ItemType.Any, false, 0xA93E8));
+            Chests.Add(new TreasureChest(38, 1, 7, ItemType.Any, false, 0xA93ED));
+            // 150 SealedCaveRoomLightSword (Sealed Cave)
+            Chests.Add(new TreasureChest(38, 1, 7, ItemType.Any, false, 0xA93F2));
+            // 151 SealedCave4F (Sealed Cave)
+            Chests.Add(new TreasureChest(38, 1, 7, ItemType.Any, false, 0xA93F7));
+            // 152 SealedCave5F (Sealed Cave)
+            Chests.Add(new TreasureChest(38, 1, 7, ItemType.Any, false, 0xA9401));
+            // 153 SealedCave6F (Sealed Cave)
+            Chests.Add(new TreasureChest(38, 1, 7, ItemType.Any, false, 0xA941F));
+            Chests.Add(new TreasureChest(38, 1, 7, ItemType.Any, false, 0xA9424));
+            // 154 SealedCaveRoomBoxes (Sealed Cave)
+            Chests.Add(new TreasureChest(38, 1, 7, ItemType.Any, false, 0xA9433));
+            Chests.Add(new TreasureChest(38, 1, 7, ItemType.Any, false, 0xA9438));
+            // 15A Bahamut1F (Cave Bahamut)
+            Chests.Add(new TreasureChest(48, 1, 7, ItemType.Any, false, 0xA9460));
+            Chests.Add(new TreasureChest(48, 1, 7, ItemType.Any, false, 0xA9465));
+            // 15B Bahamut2F (Cave Bahamut)
+            Chests.Add(new TreasureChest(48, 1, 7, ItemType.Any, false, 0xA946F));
+            Chests.Add(new TreasureChest(48, 1, 7, ItemType.Any, false, 0xA9474));
+            // 163 LunarPassage1 (Lunar Path)
+            Chests.Add(new TreasureChest(43, Guarded, 10, ItemType.Consumable, true, 0xA94A6));
+            Chests.Add(new TreasureChest(43, 1, 7, ItemType.Any, false, 0xA94AB));
+            Chests.Add(new TreasureChest(43, 1, 7, ItemType.Any, false, 0xA94B0));
+            // The Lunar Subterrane holds no gold outside Hard Mode.
+            // 167 LunarSubterran1F (Lunar Subterrane)
+            FinalChests.Add(new TreasureChest(53, Guarded, 10, ItemType.WeaponArmor, true, 0xA94C9));
+            // 168 LunarSubterran2F (Lunar Subterrane)
+            FinalChests.Add(new TreasureChest(53, 1, 7, ItemType.Any, false, 0xA94DD));
+            FinalChests.Add(new TreasureChest(53, Guarded, 10, ItemType.WeaponArmor, true, 0xA94E2));
+            FinalChests.Add(new TreasureChest(53, 1, 7, ItemType.Any, false, 0xA94E7));
+            // 169 LunarSubterran3F (Lunar Subterrane)
+            FinalChests.Add(new TreasureChest(53, 1, 7, ItemType.Any, false, 0xA94FB));
+            FinalChests.Add(new TreasureChest(53, 1, 7, ItemType.Any, false, 0xA9500));
+            FinalChests.Add(new TreasureChest(53, 1, 7, ItemType.Any, false, 0xA9505));
+            // 16A LunarSubterran4F (Lunar Subterrane)
+            FinalChests.Add(new TreasureChest(53, 1, 7, ItemType.Any, false, 0xA950F));
+            FinalChests.Add(new TreasureChest(53, Guarded, 10, ItemType.WeaponArmor, true, 0xA9514));
+            // 16B LunarSubterran5F (Lunar Subterrane)
+            FinalChests.Add(new TreasureChest(53, Guarded, 10, ItemType.WeaponArmor, true, 0xA952D));
+            FinalChests.Add(new TreasureChest(53, Guarded, 10, ItemType.WeaponArmor, true, 0xA9532));
+            FinalChests.Add(new TreasureChest(53, Guarded, 10, ItemType.WeaponArmor, true, 0xA9537));
+            FinalChests.Add(new TreasureChest(53, Guarded, 10, ItemType.WeaponArmor, true, 0xA953C));
+            FinalChests.Add(new TreasureChest(53, Guarded, 10, ItemType.WeaponArmor, true, 0xA9541));
+            // 16C LunarSubterran6F (Lunar Subterrane)
+            FinalChests.Add(new TreasureChest(53, 1, 7, ItemType.Any, false, 0xA955F));
+            FinalChests.Add(new TreasureChest(53, 1, 7, ItemType.Any, false, 0xA9564));
+            FinalChests.Add(new TreasureChest(53, 1, 7, ItemType.Any, false, 0xA9569));
+            FinalChests.Add(new TreasureChest(53, 1, 7, ItemType.Any, false, 0xA956E));
+            // 16E LunarCore1F (Lunar Subterrane)
+            FinalChests.Add(new TreasureChest(53, 1, 7, ItemType.Any, false, 0xA959B));
+            FinalChests.Add(new TreasureChest(53, 1, 7, ItemType.Any, false, 0xA95A0));
+            // 16F LunarCore2F (Lunar Subterrane)
+            FinalChests.Add(new TreasureChest(53, 1, 7, ItemType.Any, false, 0xA95AA));
+            FinalChests.Add(new TreasureChest(53, 1, 7, ItemType.Any, false, 0xA95AF));
+            // 170 LunarCore3F (Lunar Subterrane)
+            FinalChests.Add(new TreasureChest(53, 1, 7, ItemType.Any, false, 0xA95B9));
+            FinalChests.Add(new TreasureChest(53, 1, 7, ItemType.Any, false, 0xA95BE));
+            // 173 LunarSubterranRoomElixir (Lunar Subterrane)
+            FinalChests.Add(new TreasureChest(53, 1, 7, ItemType.Any, false, 0xA95D2));
+            // 174 LunarSubterranTunnelCure3 (Lunar Subterrane)
+            FinalChests.Add(new TreasureChest(53, 1, 7, ItemType.Any, false, 0xA95D7));
+            FinalChests.Add(new TreasureChest(53, 1, 7, ItemType.Any, false, 0xA95DC));
+            // 175 LunarSubterranTunnelProtectRing (Lunar Subterrane)
+            FinalChests.Add(new TreasureChest(53, 1, 7, ItemType.Any, false, 0xA95E6));
+            // 176 LunarSubterranTunnelWhiteRobe (Lunar Subterrane)
+            FinalChests.Add(new TreasureChest(53, 1, 7, ItemType.Any, false, 0xA95F5));
+            // 177 LunarSubterranePinkPuffRoom (Lunar Subterrane)
+            FinalChests.Add(new TreasureChest(53, 1, 7, ItemType.Any, false, 0xA95FF));
+            // 179 LunarSubterranTunnelMinerva (Lunar Subterrane)
+            FinalChests.Add(new TreasureChest(53, Guarded, 10, ItemType.WeaponArmor, true, 0xA9609));
+            // 17C LunarSubterranRoomRibbons (LunarCore)
+            FinalChests.Add(new TreasureChest(58, 1, 7, ItemType.Any, false, 0xA9613));
+            FinalChests.Add(new TreasureChest(58, 1, 7, ItemType.Any, false, 0xA9618));
+            return Chests;
+        }
+
+        /// <summary>
+        /// Fills every shop and chest with items drawn from the item table and offered through
+        /// ConsiderItem, for the party that remains at the source's level, and writes them.
+        /// </summary>
+        private void RandomizeItems(byte[] ROM, List<CharacterID> CharacterOrderList, Random RNG, StringBuilder Details)
+        {
+            string S = Environment.NewLine;
+            List<Item> Items = GetItems(CharacterOrderList);
+            // A unique item is offered to chests only, never to shops.
+            List<Item> ShopItems = Items.FindAll(i => !i.Unique);
+            List<TreasureChest> FinalChests;
+            List<TreasureChest> Chests = GetChests(out FinalChests);
+
+            foreach (Shop ThisShop in GetShops())
+            {
+                int Count = ThisShop.OriginalQuantity;
+                if (this.HardModeCheckBox.Checked)
+                    Count = RNG.Next(1, Count + 1);
+                if (this.SuperHardModeCheckBox.Checked)
+                    Count = Math.Min(Count, RNG.Next(1, 5));
+                List<CharacterID> Party = CharactersRemainingByLevel(ThisShop.Level, CharacterOrderList);
+                int Taken = 0;
+                for (int Tries = 0; Taken < Count && Tries < ItemTries; Tries++)
+                    if (ThisShop.ConsiderItem(ShopItems[RNG.Next(ShopItems.Count)], Party))
+                        Taken++;
+                ThisShop.WriteMe(ROM);
+                Details.Append("Shop at " + ThisShop.Address.ToString("X") + ":");
+                for (int i = 0; i < Taken; i++)
+                    Details.Append(" " + ROM[ThisShop.Address + i].ToString("X2"));
+                Details.Append(S);
+            }
+
+            int GoldPercent = this.HardModeCheckBox.Checked ? 40 : 15;
+            foreach (TreasureChest Chest in Chests.Concat(FinalChests))
+            {
+                bool Gold = !Chest.Trapped && (this.HardModeCheckBox.Checked || !FinalChests.Contains(Chest)) && RNG.Next(100) < GoldPercent;
+                if (!Gold)
+                {
+                    List<CharacterID> Party = CharactersRemainingByLevel(Chest.Level, CharacterOrderList);
+                    Gold = true;
+                    for (int Tries = 0; Gold && Tries < ItemTries; Tries++)
+                        Gold = !Chest.ConsiderItem(Items[RNG.Next(Items.Count)], Party);
+                }
+                if (Gold)
+                {
+                    int GP = GetGoldAmount(Chest.Level, RNG);
+                    Chest.SetGold(GP);
+                    Details.Append("Chest at " + Chest.Address.ToString("X") + ": " + GP + " GP" + S);
+                }
+                else
+                {
+                    Details.Append("Chest at " + Chest.Address.ToString("X") + ": " + Chest.ItemID.ToString("X2") + S);
+                }
+                Chest.WriteMe(ROM);
+            }
+        }
+
+        /// <summary>
+        /// Gold grows with the chest's level, and Super Hard halves it. Amounts over 1270 are
+        /// rounded down to thousands, so SetGold can always encode them.
+        /// </summary>
+        private int GetGoldAmount(int Level, Random RNG)
+        {
+            int GP = RNG.Next(Level * 5, Level * 20 + 1) * 10;
+            if (this.SuperHardModeCheckBox.Checked)
+                GP = GP / 20 * 10;
+            if (GP > 1270)
+                GP = GP / 1000 * 1000;
+            return GP;
         }
 
         /// <summary>
