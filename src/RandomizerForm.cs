@@ -541,6 +541,9 @@ namespace FFIV_The_Lunarian_Shuffle
             List<CharacterID> CharacterOrderList = ChooseCharacterOrder(RNG);
             WriteCharacters(ROM, Roles, CharacterOrderList, RNG, Log, Details);
             RandomizeItems(ROM, CharacterOrderList, RNG, Details);
+            SortedSet<int> EventCommands = GetEventCommands(ROM);
+            RandomizeSpells(ROM, EventCommands, RNG, Details);
+            WriteOptions(ROM, CharacterOrderList, EventCommands, Log);
 
             if (this.DebugCheckBox.Checked)
                 Log.Append(Details.ToString());
@@ -1666,6 +1669,224 @@ namespace FFIV_The_Lunarian_Shuffle
             if (GP > 1270)
                 GP = GP / 1000 * 1000;
             return GP;
+        }
+
+        private const int LearnedSpellLists = 0x7C700;
+        private const int InitialSpellLists = 0x7C8C0;
+        private const int SpellListCount = 13;
+        private const int LongestInitialSpellList = 24;
+        private const int TellahWhiteSet = 0x05;
+        private const int TellahBlackSet = 0x06;
+        private const int EventPointers = 0x90000;
+        private const int EventScripts = 0x90200;
+        private const int EventCount = 256;
+        private const byte TeachSpellCommand = 0xE2;
+        private const int ExperienceSplit = 0x1EE23;
+        private const int RunHook = 0x0000B4;
+        /// <summary>
+        /// The end of bank $01 ($01:FF40), taken for the run routine only when it is all 0xFF
+        /// (a candidate, unverified).
+        /// </summary>
+        private const int RunRoutine = 0x00FF40;
+
+        /// <summary>
+        /// Hold Y to Run, called from the field loop in place of $15:CA23. When no step is under way
+        /// ($067B AND the step mask $00:AAF0 for the speed $06AC is 0) and the party is on foot
+        /// ($1704 = 0), it sets $06AC to 1 while Y (bit 6 of $0109) is held and to 0 otherwise, then
+        /// calls $15:CA23 and returns.
+        /// </summary>
+        private static readonly byte[] RunRoutineCode =
+        {
+            0x08,                   // PHP
+            0xC2, 0x30,             // REP #$30
+            0x48,                   // PHA
+            0xDA,                   // PHX
+            0xE2, 0x30,             // SEP #$30
+            0xAF, 0x04, 0x17, 0x00, // LDA $001704
+            0xD0, 0x1D,             // BNE done
+            0xAF, 0xAC, 0x06, 0x00, // LDA $0006AC
+            0xAA,                   // TAX
+            0xBF, 0xF0, 0xAA, 0x00, // LDA $00AAF0,X
+            0x2F, 0x7B, 0x06, 0x00, // AND $00067B
+            0xD0, 0x0E,             // BNE done
+            0xAF, 0x09, 0x01, 0x00, // LDA $000109
+            0x29, 0x40,             // AND #$40
+            0xF0, 0x02,             // BEQ store (A = 0)
+            0xA9, 0x01,             // LDA #$01
+            0x8F, 0xAC, 0x06, 0x00, // store: STA $0006AC
+            0xC2, 0x30,             // done: REP #$30
+            0xFA,                   // PLX
+            0x68,                   // PLA
+            0x28,                   // PLP
+            0x22, 0x23, 0xCA, 0x15, // JSL $15:CA23
+            0x6B                    // RTL
+        };
+
+        /// <summary>
+        /// Positions of every command of the event scripts, each once even where scripts share
+        /// bytes. Bytes below 0xDB are one-byte commands; 0xDB to 0xFD take one parameter byte,
+        /// except 0xE2, 0xEB and 0xFC (two) and 0xFE (four); 0xFF ends a script.
+        /// </summary>
+        private static SortedSet<int> GetEventCommands(byte[] ROM)
+        {
+            SortedSet<int> Commands = new SortedSet<int>();
+            for (int e = 0; e < EventCount; e++)
+            {
+                int Position = EventScripts + ROM[EventPointers + 2 * e] + 256 * ROM[EventPointers + 2 * e + 1];
+                while (Position + 4 < ROM.Length && ROM[Position] != 0xFF && Commands.Add(Position))
+                {
+                    byte Command = ROM[Position];
+                    if (Command < 0xDB)
+                        Position += 1;
+                    else if (Command == TeachSpellCommand || Command == 0xEB || Command == 0xFC)
+                        Position += 3;
+                    else if (Command == 0xFE)
+                        Position += 5;
+                    else
+                        Position += 2;
+                }
+            }
+            return Commands;
+        }
+
+        /// <summary>
+        /// Moves each learned spell's level by the mode's range within 1..99, keeping each list
+        /// sorted and of its length; draws Tellah's initial spells; in Super Hard Mode, one in
+        /// three of his Mt. Ordeals lessons teaches a spell he already knows.
+        /// </summary>
+        private void RandomizeSpells(byte[] ROM, SortedSet<int> EventCommands, Random RNG, StringBuilder Details)
+        {
+            string S = Environment.NewLine;
+            int Position = LearnedSpellLists;
+            for (int List = 0; List < SpellListCount; List++)
+            {
+                int Start = Position;
+                List<byte[]> Spells = new List<byte[]>();
+                while (Position + 1 < InitialSpellLists && ROM[Position] != 0xFF)
+                {
+                    int Level = ROM[Position];
+                    if (this.SuperHardModeCheckBox.Checked && RNG.Next(2) == 0)
+                        Level += RNG.Next(0, 40);
+                    else if (this.HardModeCheckBox.Checked)
+                        Level += RNG.Next(0, 6);
+                    else
+                        Level += RNG.Next(-5, 6);
+                    Spells.Add(new byte[] { (byte)Math.Max(1, Math.Min(99, Level)), ROM[Position + 1] });
+                    Position += 2;
+                }
+                Position++;
+                Details.Append("Spell list " + List + ":");
+                foreach (byte[] Spell in Spells.OrderBy(p => p[0]))
+                {
+                    ROMPatcher.CopyToROM(Spell, ROM, Start);
+                    Start += 2;
+                    Details.Append(" " + Spell[0] + ":" + Spell[1].ToString("X2"));
+                }
+                Details.Append(S);
+            }
+
+            // Find the initial lists; one of 24 spells has no terminator.
+            int[] Starts = new int[SpellListCount];
+            int[] Lengths = new int[SpellListCount];
+            Position = InitialSpellLists;
+            for (int List = 0; List < SpellListCount; List++)
+            {
+                Starts[List] = Position;
+                while (Lengths[List] < LongestInitialSpellList && ROM[Position] != 0xFF)
+                {
+                    Lengths[List]++;
+                    Position++;
+                }
+                if (Lengths[List] < LongestInitialSpellList)
+                    Position++;
+            }
+            // Low level white and black magic, and the rarer level 2 black magic.
+            List<byte> White = new List<byte> { 0x01, 0x02, 0x03, 0x04, 0x05, 0x06, 0x07, 0x08, 0x09, 0x0D, 0x0E, 0x0F, 0x12, 0x13, 0x16, 0x17, 0x18 };
+            List<byte> Black = new List<byte> { 0x19, 0x1A, 0x1B, 0x1C, 0x1D, 0x20, 0x23, 0x29, 0x2C, 0x2E };
+            List<byte> BlackLevel2 = new List<byte> { 0x1E, 0x21, 0x24 };
+            DrawSpells(ROM, Starts[TellahWhiteSet], Lengths[TellahWhiteSet], White, new List<byte>(), RNG);
+            DrawSpells(ROM, Starts[TellahBlackSet], Lengths[TellahBlackSet], Black, BlackLevel2, RNG);
+
+            if (this.SuperHardModeCheckBox.Checked)
+            {
+                foreach (int Command in EventCommands)
+                {
+                    if (ROM[Command] != TeachSpellCommand || (ROM[Command + 1] != TellahWhiteSet && ROM[Command + 1] != TellahBlackSet))
+                        continue;
+                    int Set = ROM[Command + 1];
+                    if (RNG.Next(3) == 0 && Lengths[Set] > 0)
+                        ROM[Command + 2] = ROM[Starts[Set] + RNG.Next(Lengths[Set])];
+                }
+            }
+        }
+
+        /// <summary>
+        /// Fills Length bytes at Start with spells drawn without repeats from Pool, or at low odds
+        /// (never in Hard Mode) from Rare. Slots left when both run out keep their spells.
+        /// </summary>
+        private void DrawSpells(byte[] ROM, int Start, int Length, List<byte> Pool, List<byte> Rare, Random RNG)
+        {
+            for (int i = 0; i < Length; i++)
+            {
+                List<byte> From = Pool;
+                if (Rare.Count > 0 && !this.HardModeCheckBox.Checked && (RNG.Next(10) == 0 || Pool.Count == 0))
+                    From = Rare;
+                if (From.Count == 0)
+                    return;
+                int Pick = RNG.Next(From.Count);
+                ROM[Start + i] = From[Pick];
+                From.RemoveAt(Pick);
+            }
+        }
+
+        /// <summary>
+        /// Maximum Experience Sharing, Hold Y to Run and Match Music.
+        /// </summary>
+        private void WriteOptions(byte[] ROM, List<CharacterID> CharacterOrderList, SortedSet<int> EventCommands, StringBuilder Log)
+        {
+            string S = Environment.NewLine;
+            // A branch over the division of the battle's experience.
+            if (this.ExtraEXPCheckBox.Checked)
+                ROMPatcher.CopyToROM(new byte[] { 0x80, 0x16 }, ROM, ExperienceSplit);
+
+            if (this.YtoRunCheckBox.Checked)
+            {
+                if (ROM.Skip(RunRoutine).Take(RunRoutineCode.Length).All(b => b == 0xFF))
+                {
+                    ROMPatcher.CopyToROM(RunRoutineCode, ROM, RunRoutine);
+                    // JSL $01:FF40 in place of JSL $15:CA23.
+                    ROMPatcher.CopyToROM(new byte[] { 0x22, 0x40, 0xFF, 0x01 }, ROM, RunHook);
+                }
+                else
+                {
+                    Log.Append("Hold Y to Run was left out: the room for it at 0x" + RunRoutine.ToString("X5") + " is in use." + S);
+                }
+            }
+
+            if (this.MatchMusicCheckBox.Checked)
+            {
+                Dictionary<CharacterID, byte> Themes = new Dictionary<CharacterID, byte>();
+                Themes.Add(CharacterID.Rydia, 0x0A);
+                Themes.Add(CharacterID.Edward, 0x12);
+                Themes.Add(CharacterID.Rosa, 0x13);
+                Themes.Add(CharacterID.Palom, 0x21);
+                Themes.Add(CharacterID.Porom, 0x21);
+                Themes.Add(CharacterID.Cid, 0x24);
+                // A role's theme becomes its player's, where the player has one; the twins' theme
+                // follows Palom's role first.
+                Dictionary<byte, byte> NewThemes = new Dictionary<byte, byte>();
+                for (int r = 0; r < 13; r++)
+                {
+                    byte OldTheme, NewTheme;
+                    if (Themes.TryGetValue((CharacterID)r, out OldTheme) && Themes.TryGetValue(CharacterOrderList[r], out NewTheme) &&
+                        !NewThemes.ContainsKey(OldTheme))
+                        NewThemes.Add(OldTheme, NewTheme);
+                }
+                // Play-song commands: 0xFA, and 0xEA with a fade-in.
+                foreach (int Command in EventCommands)
+                    if ((ROM[Command] == 0xFA || ROM[Command] == 0xEA) && NewThemes.ContainsKey(ROM[Command + 1]))
+                        ROM[Command + 1] = NewThemes[ROM[Command + 1]];
+            }
         }
 
         /// <summary>

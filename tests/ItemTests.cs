@@ -67,6 +67,7 @@ namespace FFIV_The_Lunarian_Shuffle.Tests
                 MakeRandoTests.Make(image, 1, form => MakeRandoTests.Check(form, "DebugCheckBox"));
                 Assert.Contains("Shop at 9A300:", MakeRandoTests.LastLog);
                 Assert.Contains("Chest at A9618: ", MakeRandoTests.LastLog);
+                Assert.Contains("Spell list 12:", MakeRandoTests.LastLog);
             });
         }
 
