@@ -23,9 +23,9 @@ namespace FFIV_The_Lunarian_Shuffle.Tests
 
         private static List<TreasureChest> AllChests()
         {
+            // GetChests hands the Lunar Subterrane's chests back through its out parameter.
             object[] arguments = { null };
-            List<TreasureChest> chests = (List<TreasureChest>)typeof(RandomizerForm).GetMethod("GetChests", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(new RandomizerForm(), arguments);
+            List<TreasureChest> chests = (List<TreasureChest>)Call("GetChests", arguments);
             return chests.Concat((List<TreasureChest>)arguments[0]).ToList();
         }
 
