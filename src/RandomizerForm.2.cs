@@ -270,9 +270,9 @@ namespace FFIV_The_Lunarian_Shuffle
             try
             {
                 string romFilePath = File.ReadAllText("TLSBaseROMPath.txt");
-                // Opening the stream before the size check means a missing file ends in the
-                // FileNotFoundException handler.
-                FileStream fileStream = new FileStream(romFilePath, FileMode.Open);
+                // Opening the stream before the size check means a missing or unreadable file ends
+                // in the handler below.
+                FileStream fileStream = new FileStream(romFilePath, FileMode.Open, FileAccess.Read);
                 long ROMFileLength = new FileInfo(romFilePath).Length;
                 int ROMFileHeaderSize = 0;
                 // A file of 1,049,088 bytes is 1,048,576 bytes of data plus a 512-byte header, so
@@ -303,7 +303,7 @@ namespace FFIV_The_Lunarian_Shuffle
                 fileStream.Close();
                 this.BuildLogTextBox.Text += "Opened input ROM: " + Environment.NewLine + romFilePath + Environment.NewLine;
             }
-            catch (FileNotFoundException)
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is ArgumentException)
             {
                 this.BuildLogTextBox.Text = this.BuildLogTextBox.Text + "Unable to open saved file." + Environment.NewLine;
                 this.MakeButton.Enabled = false;

@@ -313,7 +313,7 @@ namespace FFIV_The_Lunarian_Shuffle
             System.IO.Stream STR;
             try
             {
-                System.IO.FileStream fileREAD = new System.IO.FileStream(openFileDialog1.FileName, System.IO.FileMode.Open);
+                System.IO.FileStream fileREAD = new System.IO.FileStream(openFileDialog1.FileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 // The length comes from FileInfo rather than the stream; the cast to int holds for
                 // the two accepted sizes, which both fit easily.
                 int FileLength = (int)new System.IO.FileInfo(openFileDialog1.FileName).Length;
@@ -355,10 +355,10 @@ namespace FFIV_The_Lunarian_Shuffle
                 BuildLogTextBox.Text = "Opened input ROM: " + Environment.NewLine + openFileDialog1.FileName + 
                     Environment.NewLine;
             }
-            catch (System.IO.FileNotFoundException)
+            catch (Exception ex) when (ex is System.IO.IOException || ex is UnauthorizedAccessException)
             {
-                // Only a missing file is caught here; the log is replaced and the make button
-                // disabled, just as on cancel.
+                // A missing or unreadable file is caught here; the log is replaced and the make
+                // button disabled, just as on cancel.
                 BuildLogTextBox.Text = "Unable to open file: " + Environment.NewLine + openFileDialog1.FileName + 
                     Environment.NewLine;
                 MakeButton.Enabled = false;

@@ -66,19 +66,54 @@ namespace FFIV_The_Lunarian_Shuffle.Tests
         }
 
         [Theory]
-        [InlineData(1000, "The input ROM is not the correct size.")]
-        [InlineData(1049088, "This is the wrong ROM!")]
-        public void SavedPathToAWrongImageLeavesMakeDisabled(int Size, string Message)
+        [InlineData(1000, "game.smc", "The input ROM is not the correct size.")]
+        [InlineData(1049088, "game.smc", "This is the wrong ROM!")]
+        [InlineData(1000, "gone/game.smc", "Unable to open saved file.")]
+        [InlineData(1000, "", "Unable to open saved file.")]
+        public void SavedPathToAWrongImageLeavesMakeDisabled(int Size, string Saved, string Message)
         {
             InTempFolder(dir =>
             {
                 File.WriteAllBytes("game.smc", new byte[Size]);
-                File.WriteAllText("TLSBaseROMPath.txt", Path.Combine(dir, "game.smc"));
+                File.WriteAllText("TLSBaseROMPath.txt", Saved);
                 using (RandomizerForm form = new RandomizerForm())
                 {
                     form.Show();
                     Assert.Contains(Message, Get<TextBox>(form, "BuildLogTextBox").Text);
                     Assert.False(Get<Button>(form, "MakeButton").Enabled);
+                }
+            });
+        }
+
+        [Fact]
+        public void InputROMReadsAnImageThatAnEmulatorHoldsOpen()
+        {
+            InTempFolder(dir =>
+            {
+                File.WriteAllBytes("game.smc", new byte[1048576]);
+                using (FileStream emulator = new FileStream("game.smc", FileMode.Open, FileAccess.Read, FileShare.Read))
+                using (RandomizerForm form = new RandomizerForm())
+                {
+                    form.Show();
+                    // Mono's file dialog: type the name into its box and press its Open button.
+                    OpenFileDialog dialog = Get<OpenFileDialog>(form, "openFileDialog1");
+                    dialog.InitialDirectory = dir;
+                    Form dialogForm = (Form)typeof(FileDialog).GetField("form", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                    Timer timer = new Timer();
+                    timer.Interval = 200;
+                    timer.Tick += (s, e) =>
+                    {
+                        if (!dialogForm.Visible)
+                            return;
+                        timer.Stop();
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = Path.Combine(dir, "game.smc");
+                        ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).PerformClick();
+                    };
+                    timer.Start();
+                    Get<Button>(form, "InputFileButton").PerformClick();
+                    Assert.Contains("This is the wrong ROM!", Get<TextBox>(form, "BuildLogTextBox").Text);
+                    Assert.False(Get<Button>(form, "MakeButton").Enabled);
+                    Assert.False(File.Exists("TLSBaseROMPath.txt"));
                 }
             });
         }
