@@ -413,7 +413,7 @@ namespace FFIV_The_Lunarian_Shuffle
                 // reported in the log but does not undo the successful load.
                 System.IO.File.WriteAllText("TLSBaseROMPath.txt", openFileDialog1.FileName);
             }
-            catch (System.IO.IOException)
+            catch (Exception ex) when (ex is System.IO.IOException || ex is UnauthorizedAccessException)
             {
                 BuildLogTextBox.Text += Environment.NewLine + "However, saving TLSBaseROMPath.txt failed.";
             }
@@ -495,7 +495,7 @@ namespace FFIV_The_Lunarian_Shuffle
                     logWriter = new System.IO.StreamWriter(saveFileDialog1.FileName + "_log.txt", false);
                 }
             }
-            catch (System.IO.IOException)
+            catch (Exception ex) when (ex is System.IO.IOException || ex is UnauthorizedAccessException)
             {
                 // If the log cannot be opened, the build output stays on screen and this method
                 // returns without writing anything.
@@ -555,7 +555,7 @@ namespace FFIV_The_Lunarian_Shuffle
                 System.IO.File.WriteAllBytes(FileName, ROM);
                 Log.Append("Wrote the randomized ROM: " + S + FileName + S);
             }
-            catch (System.IO.IOException)
+            catch (Exception ex) when (ex is System.IO.IOException || ex is UnauthorizedAccessException)
             {
                 Log.Append("Unable to write the randomized ROM: " + S + FileName + S);
             }
