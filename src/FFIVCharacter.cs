@@ -392,7 +392,7 @@ namespace FFIV_The_Lunarian_Shuffle
             LightArmorList.Add(new InitialEquip(SlotType.MainHand, 10, 25, true, 69));
             LightArmorList.Add(new InitialEquip(SlotType.Helmet, 25, 50, false, 125));
             LightArmorList.Add(new InitialEquip(SlotType.Armor, 15, 50, false, 152));
-            LightArmorList.Add(new InitialEquip(SlotType.Helmet, 10, 5, false, 119));
+            LightArmorList.Add(new InitialEquip(SlotType.Helmet, 5, 10, false, 119));
             LightArmorList.Add(new InitialEquip(SlotType.Helmet, 1, 25, false, 120));
 
             // Hard mode adds one extra empty entry per slot, valid at every level. This raises the
