@@ -43,19 +43,20 @@ namespace FFIV_The_Lunarian_Shuffle
         /// </summary>
         public static bool CreatePatchData(string OriginalFileName, string ModifiedFileName, string OutputFileName)
         {
-            FileStream input;
+            FileStream input = null;
             FileStream modified;
             try
             {
-                input = new FileStream(OriginalFileName, FileMode.Open);
-                modified = new FileStream(ModifiedFileName, FileMode.Open);
+                input = new FileStream(OriginalFileName, FileMode.Open, FileAccess.Read);
+                modified = new FileStream(ModifiedFileName, FileMode.Open, FileAccess.Read);
             }
             catch (FileNotFoundException)
             {
+                if (input != null)
+                    input.Close();
                 Console.WriteLine("Could not load input files.");
                 return false;
             }
-            FileStream output = new FileStream(OutputFileName, FileMode.Create);
             int fileLength, modifiedLength;
             // Images larger than 2,000,000 bytes are truncated to that size.
             byte[] inputBuffer = new byte[2000000];
@@ -70,6 +71,7 @@ namespace FFIV_The_Lunarian_Shuffle
                 Console.WriteLine("File size mismatch.");
                 return false;
             }
+            FileStream output = new FileStream(OutputFileName, FileMode.Create);
             Console.WriteLine("Size of original: " + fileLength);
             int playhead = 0;
             while (playhead < fileLength)
@@ -111,7 +113,7 @@ namespace FFIV_The_Lunarian_Shuffle
             FileStream input;
             try
             {
-                input = new FileStream(InputFileName, FileMode.Open);
+                input = new FileStream(InputFileName, FileMode.Open, FileAccess.Read);
             }
             catch (FileNotFoundException)
             {
@@ -121,7 +123,10 @@ namespace FFIV_The_Lunarian_Shuffle
             byte[] buffer = new byte[Amount];
             input.Seek(Start, SeekOrigin.Begin);
             if (input.Read(buffer, 0, Amount) != Amount)
+            {
+                input.Close();
                 return false;
+            }
             input.Close();
             FileStream output = new FileStream(OutputFileName, FileMode.Create);
             output.Write(buffer, 0, Amount);
