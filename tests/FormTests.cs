@@ -98,7 +98,8 @@ namespace FFIV_The_Lunarian_Shuffle.Tests
                     // Mono's file dialog: type the name into its box and press its Open button.
                     OpenFileDialog dialog = Get<OpenFileDialog>(form, "openFileDialog1");
                     dialog.InitialDirectory = dir;
-                    Form dialogForm = (Form)typeof(FileDialog).GetField("form", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                    Func<string, object> field = name => typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                    Form dialogForm = (Form)field("form");
                     Timer timer = new Timer();
                     timer.Interval = 200;
                     timer.Tick += (s, e) =>
@@ -106,8 +107,8 @@ namespace FFIV_The_Lunarian_Shuffle.Tests
                         if (!dialogForm.Visible)
                             return;
                         timer.Stop();
-                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = Path.Combine(dir, "game.smc");
-                        ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).PerformClick();
+                        ((ComboBox)field("fileNameComboBox")).Text = Path.Combine(dir, "game.smc");
+                        ((Button)field("openSaveButton")).PerformClick();
                     };
                     timer.Start();
                     Get<Button>(form, "InputFileButton").PerformClick();
