@@ -1,11 +1,8 @@
 using FFIV_The_Lunarian_Shuffle.Properties;
 using System;
-using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
@@ -73,7 +70,7 @@ namespace FFIV_The_Lunarian_Shuffle
         private List<CharacterID> CharactersRemainingByLevel(int Level, List<CharacterID> CharacterOrderList)
         {
             List<CharacterID> characterIDs = new List<CharacterID>(13);
-            List<int> nums = new List<int>(13)
+            List<int> leavingLevels = new List<int>(13)
             {
                 13,
                 99,
@@ -109,12 +106,12 @@ namespace FFIV_The_Lunarian_Shuffle
                 characterIDs.Add(CharacterID.Golbez);
                 return characterIDs;
             }
-            // Entry i of nums pairs with CharacterOrderList[i]; a character is kept while its
+            // Entry i of leavingLevels pairs with CharacterOrderList[i]; a character is kept while its
             // value is at least Level, so with Level 16 the entries 13, 11 and 15 drop out and ten
             // remain. CharacterOrderList needs at least 13 entries.
             for (int i = 0; i < 13; i++)
             {
-                if (nums[i] >= Level)
+                if (leavingLevels[i] >= Level)
                     characterIDs.Add(CharacterOrderList[i]);
             }
             return characterIDs;
@@ -157,9 +154,7 @@ namespace FFIV_The_Lunarian_Shuffle
         {
             if (this.AutoFileNameCheckBox.Checked)
             {
-                string str;
-                string[] shuffleStr = new string[] { "FFIV_TLS_", Seed.ToString() };
-                str = string.Concat(shuffleStr);
+                string str = string.Concat("FFIV_TLS_", Seed.ToString());
                 str = string.Concat(str, this.GetOptionLetters());
                 // The name has no folder, so the file lands in the current working directory.
                 str = string.Concat(str, ".smc");
@@ -278,14 +273,14 @@ namespace FFIV_The_Lunarian_Shuffle
                 // A file of 1,049,088 bytes is 1,048,576 bytes of data plus a 512-byte header, so
                 // the header is skipped and only the 1,048,576 data bytes are read; any other size
                 // but 1,048,576 is rejected.
-                if (ROMFileLength == unchecked((long)1049088))
+                if (ROMFileLength == 1049088)
                 {
                     ROMFileHeaderSize = 512;
                     ROMFileLength -= 512L;
                 }
                 else
                 {
-                    if (ROMFileLength != unchecked((long)1048576))
+                    if (ROMFileLength != 1048576)
                     {
                         this.BuildLogTextBox.Text += "The input ROM is not the correct size.";
                         fileStream.Close();
@@ -297,7 +292,7 @@ namespace FFIV_The_Lunarian_Shuffle
                 // Seeking past the header keeps OriginalBuffer starting at the first data byte, so
                 // the checksum below is taken over the same bytes for headered and unheadered
                 // files.
-                fileStream.Seek((long)ROMFileHeaderSize, SeekOrigin.Begin);
+                fileStream.Seek(ROMFileHeaderSize, SeekOrigin.Begin);
                 this.OriginalBuffer = new byte[ROMFileLength];
                 fileStream.Read(this.OriginalBuffer, 0, (int)ROMFileLength);
                 fileStream.Close();
@@ -305,7 +300,7 @@ namespace FFIV_The_Lunarian_Shuffle
             }
             catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is ArgumentException)
             {
-                this.BuildLogTextBox.Text = this.BuildLogTextBox.Text + "Unable to open saved file." + Environment.NewLine;
+                this.BuildLogTextBox.Text += "Unable to open saved file." + Environment.NewLine;
                 this.MakeButton.Enabled = false;
                 this.InputFileButton.ForeColor = Color.Firebrick;
                 this.UpdateFuSoYaSprite();
@@ -313,9 +308,9 @@ namespace FFIV_The_Lunarian_Shuffle
             }
             // The digest is built as lowercase hex, two characters per byte via "x2", so it can be
             // compared as a string against the expected lowercase value.
-            byte[] hash = MD5.Create().ComputeHash(this.OriginalBuffer, 0, this.OriginalBuffer.Count<byte>());
+            byte[] hash = MD5.Create().ComputeHash(this.OriginalBuffer, 0, this.OriginalBuffer.Length);
             StringBuilder strROMMD5 = new StringBuilder();
-            for (int i = 0; i < (int)hash.Length; i++)
+            for (int i = 0; i < hash.Length; i++)
             {
                 strROMMD5.Append(hash[i].ToString("x2"));
             }
@@ -323,12 +318,11 @@ namespace FFIV_The_Lunarian_Shuffle
             // the user can still pick another file.
             if (strROMMD5.ToString() != "27d02a4f03e172e029c9b82ac3db79f7")
             {
-                string str = this.BuildLogTextBox.Text;
-                this.BuildLogTextBox.Text = string.Concat(str, "This is the wrong ROM!", Environment.NewLine, "Make sure you're using a version 1.1 ROM.");
+                this.BuildLogTextBox.Text += "This is the wrong ROM!" + Environment.NewLine + "Make sure you're using a version 1.1 ROM.";
                 if (this.DebugCheckBox.Checked)
                 {
-                    string text = this.BuildLogTextBox.Text;
-                    this.BuildLogTextBox.Text = string.Concat(new string[] { text, Environment.NewLine, Environment.NewLine, "This file's MD5 is: ", Environment.NewLine, strROMMD5.ToString(), Environment.NewLine, "The expected MD5 is: ", Environment.NewLine, "27d02a4f03e172e029c9b82ac3db79f7" });
+                    this.BuildLogTextBox.Text += Environment.NewLine + Environment.NewLine + "This file's MD5 is: " + Environment.NewLine +
+                        strROMMD5.ToString() + Environment.NewLine + "The expected MD5 is: " + Environment.NewLine + "27d02a4f03e172e029c9b82ac3db79f7";
                 }
                 this.MakeButton.Enabled = false;
                 this.InputFileButton.ForeColor = Color.Firebrick;
@@ -341,8 +335,7 @@ namespace FFIV_The_Lunarian_Shuffle
             // Once a matching image is loaded, the input button is locked so OriginalBuffer stays
             // the verified data.
             this.InputFileButton.Enabled = false;
-            string buildLogTextBox = this.BuildLogTextBox.Text;
-            this.BuildLogTextBox.Text = string.Concat(buildLogTextBox, Environment.NewLine, "Success!");
+            this.BuildLogTextBox.Text += Environment.NewLine + "Success!";
         }
 
         protected override void Dispose(bool disposing)
