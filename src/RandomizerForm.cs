@@ -310,7 +310,6 @@ namespace FFIV_The_Lunarian_Shuffle
             }
 
             //Try to read the file.
-            System.IO.Stream STR;
             try
             {
                 System.IO.FileStream fileREAD = new System.IO.FileStream(openFileDialog1.FileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
@@ -348,9 +347,8 @@ namespace FFIV_The_Lunarian_Shuffle
                 // bytes into a fresh buffer.
                 fileREAD.Seek(offset, System.IO.SeekOrigin.Begin);
                 OriginalBuffer = new byte[FileLength];
-                STR = fileREAD;
-                STR.Read(OriginalBuffer, 0, FileLength);
-                STR.Close();
+                fileREAD.Read(OriginalBuffer, 0, FileLength);
+                fileREAD.Close();
 
                 BuildLogTextBox.Text = "Opened input ROM: " + Environment.NewLine + openFileDialog1.FileName + 
                     Environment.NewLine;
@@ -372,16 +370,16 @@ namespace FFIV_The_Lunarian_Shuffle
             // Hash the whole buffer that was just loaded; this runs only after the size check and
             // the read both succeeded.
             Hash = MD5.Create().ComputeHash(OriginalBuffer, 0, OriginalBuffer.Count());
-            StringBuilder Strang = new StringBuilder();
+            StringBuilder HashString = new StringBuilder();
             // Each byte becomes two lowercase hex digits, giving a 32-character string that is
             // compared as plain text with the expected value.
             for (int i = 0; i < Hash.Length; i++)
-                Strang.Append(Hash[i].ToString("x2"));
+                HashString.Append(Hash[i].ToString("x2"));
             
                 // The digest is taken over the header-free buffer, so a headered and an unheadered
                 // copy of the same game give the same result; any other digest stops here with
                 // MakeButton disabled.
-                if (Strang.ToString() != "27d02a4f03e172e029c9b82ac3db79f7")
+                if (HashString.ToString() != "27d02a4f03e172e029c9b82ac3db79f7")
             {
                 BuildLogTextBox.Text = "This is the wrong ROM!" + Environment.NewLine + 
                     "Make sure you're using a version 1.1 ROM.";
@@ -389,7 +387,7 @@ namespace FFIV_The_Lunarian_Shuffle
                 if (DebugCheckBox.Checked)
                 {
                     BuildLogTextBox.Text += Environment.NewLine + Environment.NewLine + "This file's MD5 is: " +
-                        Environment.NewLine + Strang.ToString() + Environment.NewLine + "The expected MD5 is: " +
+                        Environment.NewLine + HashString.ToString() + Environment.NewLine + "The expected MD5 is: " +
                         Environment.NewLine + "27d02a4f03e172e029c9b82ac3db79f7";
                 }
                 MakeButton.Enabled = false;
@@ -471,7 +469,6 @@ namespace FFIV_The_Lunarian_Shuffle
             }
             else
             {
-                int SeedNum = new Random().Next(1000000000);
                 BuildLogTextBox.AppendText(MakeRando());
             }
             // The sprite is switched to its action image at a fixed 32 by 48 size after the build
