@@ -234,79 +234,79 @@ namespace FFIV_The_Lunarian_Shuffle
             // The local lists are item pools that are merged per character below. Only BowEquips,
             // ArrowEquips and HardModeBlanks are static, because GetInitialEquipment reads them
             // later.
-            List<InitialEquip> AnyEquipmentEquipList = new List<InitialEquip>();
-            List<InitialEquip> ClothListEarlyEquipList = new List<InitialEquip>();
-            List<InitialEquip> ClothListLateEquipList = new List<InitialEquip>();
-            List<InitialEquip> CrownsEquipmentList = new List<InitialEquip>();
-            List<InitialEquip> FlailsBellsMaceList = new List<InitialEquip>();
-            List<InitialEquip> GlovesEquipList = new List<InitialEquip>();
-            List<InitialEquip> GauntletEquip = new List<InitialEquip>();
+            List<InitialEquip> DarkKnightEquipList = new List<InitialEquip>();
+            List<InitialEquip> ClawEquipList = new List<InitialEquip>();
+            List<InitialEquip> HeavyArmorEquipList = new List<InitialEquip>();
+            List<InitialEquip> LightArmorEquipList = new List<InitialEquip>();
+            List<InitialEquip> PaladinEquipList = new List<InitialEquip>();
+            List<InitialEquip> SwordEquipList = new List<InitialEquip>();
+            List<InitialEquip> AxeEquipList = new List<InitialEquip>();
             List<InitialEquip> HammerEquipList = new List<InitialEquip>();
             List<InitialEquip> KnifeEquipList = new List<InitialEquip>();
-            List<InitialEquip> LightArmorList = new List<InitialEquip>();
-            List<InitialEquip> NinjaRightHandEquipList = new List<InitialEquip>();
-            List<InitialEquip> NinjaLeftHandEquipList = new List<InitialEquip>();
-            List<InitialEquip> RegularArmor = new List<InitialEquip>();
+            List<InitialEquip> HarpEquipList = new List<InitialEquip>();
+            List<InitialEquip> SpearEquipList = new List<InitialEquip>();
+            List<InitialEquip> EmptySlotEquipList = new List<InitialEquip>();
             List<InitialEquip> RobeEquipList = new List<InitialEquip>();
-            List<InitialEquip> ShieldEquipList = new List<InitialEquip>();
-            List<InitialEquip> SwordAndShieldEquipList = new List<InitialEquip>();
-            List<InitialEquip> SwordEquipList = new List<InitialEquip>();
+            List<InitialEquip> NinjaEquipList = new List<InitialEquip>();
+            List<InitialEquip> RingEquipList = new List<InitialEquip>();
+            List<InitialEquip> StaffEquipList = new List<InitialEquip>();
+            List<InitialEquip> RodEquipList = new List<InitialEquip>();
             List<InitialEquip> WhipEquipList = new List<InitialEquip>();
             BowEquips = new List<InitialEquip>();
             ArrowEquips = new List<InitialEquip>();
             HardModeBlanks = new List<InitialEquip>();
             // Entries with item ID 0 are marked None. Having them in a pool makes an empty slot
             // one of the possible picks.
-            AnyEquipmentEquipList.Add(new InitialEquip(SlotType.MainHand, 1, 10, false, 22));
-            AnyEquipmentEquipList.Add(new InitialEquip(SlotType.MainHand, 15, 20, false, 23));
-            AnyEquipmentEquipList.Add(new InitialEquip(SlotType.MainHand, 15, 25, false, 32));
-            AnyEquipmentEquipList.Add(new InitialEquip(SlotType.MainHand, 20, 50, false, 24));
-            AnyEquipmentEquipList.Add(new InitialEquip(SlotType.MainHand, 25, 50, false, 31));
-            // This entry and the Gauntlet, Hammer and LightArmor MainHand entries set the flag
+            DarkKnightEquipList.Add(new InitialEquip(SlotType.MainHand, 1, 10, false, 22));
+            DarkKnightEquipList.Add(new InitialEquip(SlotType.MainHand, 15, 20, false, 23));
+            DarkKnightEquipList.Add(new InitialEquip(SlotType.MainHand, 15, 25, false, 32));
+            DarkKnightEquipList.Add(new InitialEquip(SlotType.MainHand, 20, 50, false, 24));
+            DarkKnightEquipList.Add(new InitialEquip(SlotType.MainHand, 25, 50, false, 31));
+            // This entry and the Axe, Hammer and Harp MainHand entries set the flag
             // that GetInitialEquipment reads as TwoHanded. Picking one of them clears the off
             // hand.
-            AnyEquipmentEquipList.Add(new InitialEquip(SlotType.MainHand, 50, 50, true, 76));
-            AnyEquipmentEquipList.Add(new InitialEquip(SlotType.OffHand, 1, 15, false, 0)); //None
-            AnyEquipmentEquipList.Add(new InitialEquip(SlotType.OffHand, 1, 25, false, 98));
-            AnyEquipmentEquipList.Add(new InitialEquip(SlotType.OffHand, 15, 50, false, 99));
-            AnyEquipmentEquipList.Add(new InitialEquip(SlotType.OffHand, 25, 50, false, 101));
-            AnyEquipmentEquipList.Add(new InitialEquip(SlotType.Helmet, 1, 15, false, 0)); //None
-            AnyEquipmentEquipList.Add(new InitialEquip(SlotType.Helmet, 1, 25, false, 110));
-            AnyEquipmentEquipList.Add(new InitialEquip(SlotType.Helmet, 15, 25, false, 111));
-            AnyEquipmentEquipList.Add(new InitialEquip(SlotType.Helmet, 15, 50, false, 112));
-            AnyEquipmentEquipList.Add(new InitialEquip(SlotType.Helmet, 25, 50, false, 114));
-            AnyEquipmentEquipList.Add(new InitialEquip(SlotType.Armor, 1, 25, false, 130));
-            AnyEquipmentEquipList.Add(new InitialEquip(SlotType.Armor, 15, 25, false, 131));
-            AnyEquipmentEquipList.Add(new InitialEquip(SlotType.Armor, 15, 50, false, 132));
-            AnyEquipmentEquipList.Add(new InitialEquip(SlotType.Armor, 25, 50, false, 134));
-            AnyEquipmentEquipList.Add(new InitialEquip(SlotType.Arms, 1, 15, false, 0)); //None
-            AnyEquipmentEquipList.Add(new InitialEquip(SlotType.Arms, 1, 25, false, 157));
-            AnyEquipmentEquipList.Add(new InitialEquip(SlotType.Arms, 15, 25, false, 158));
-            AnyEquipmentEquipList.Add(new InitialEquip(SlotType.Arms, 15, 50, false, 159));
-            AnyEquipmentEquipList.Add(new InitialEquip(SlotType.Arms, 25, 50, false, 161));
-            FlailsBellsMaceList.Add(new InitialEquip(SlotType.MainHand, 50, 50, false, 26));
-            FlailsBellsMaceList.Add(new InitialEquip(SlotType.Helmet, 20, 50, false, 113));
-            FlailsBellsMaceList.Add(new InitialEquip(SlotType.OffHand, 20, 50, false, 100));
-            FlailsBellsMaceList.Add(new InitialEquip(SlotType.Armor, 20, 50, false, 133));
-            FlailsBellsMaceList.Add(new InitialEquip(SlotType.Arms, 20, 50, false, 160));
-            NinjaRightHandEquipList.Add(new InitialEquip(SlotType.MainHand, 1, 10, false, 35));
-            NinjaRightHandEquipList.Add(new InitialEquip(SlotType.MainHand, 20, 50, false, 36));
-            NinjaRightHandEquipList.Add(new InitialEquip(SlotType.MainHand, 20, 50, false, 41));
-            NinjaRightHandEquipList.Add(new InitialEquip(SlotType.MainHand, 50, 50, false, 37));
-            NinjaRightHandEquipList.Add(new InitialEquip(SlotType.MainHand, 50, 50, false, 38));
-            // NinjaLeftHandEquipList holds only empty entries. It is added to almost every
+            DarkKnightEquipList.Add(new InitialEquip(SlotType.MainHand, 50, 50, true, 76));
+            DarkKnightEquipList.Add(new InitialEquip(SlotType.OffHand, 1, 15, false, 0)); //None
+            DarkKnightEquipList.Add(new InitialEquip(SlotType.OffHand, 1, 25, false, 98));
+            DarkKnightEquipList.Add(new InitialEquip(SlotType.OffHand, 15, 50, false, 99));
+            DarkKnightEquipList.Add(new InitialEquip(SlotType.OffHand, 25, 50, false, 101));
+            DarkKnightEquipList.Add(new InitialEquip(SlotType.Helmet, 1, 15, false, 0)); //None
+            DarkKnightEquipList.Add(new InitialEquip(SlotType.Helmet, 1, 25, false, 110));
+            DarkKnightEquipList.Add(new InitialEquip(SlotType.Helmet, 15, 25, false, 111));
+            DarkKnightEquipList.Add(new InitialEquip(SlotType.Helmet, 15, 50, false, 112));
+            DarkKnightEquipList.Add(new InitialEquip(SlotType.Helmet, 25, 50, false, 114));
+            DarkKnightEquipList.Add(new InitialEquip(SlotType.Armor, 1, 25, false, 130));
+            DarkKnightEquipList.Add(new InitialEquip(SlotType.Armor, 15, 25, false, 131));
+            DarkKnightEquipList.Add(new InitialEquip(SlotType.Armor, 15, 50, false, 132));
+            DarkKnightEquipList.Add(new InitialEquip(SlotType.Armor, 25, 50, false, 134));
+            DarkKnightEquipList.Add(new InitialEquip(SlotType.Arms, 1, 15, false, 0)); //None
+            DarkKnightEquipList.Add(new InitialEquip(SlotType.Arms, 1, 25, false, 157));
+            DarkKnightEquipList.Add(new InitialEquip(SlotType.Arms, 15, 25, false, 158));
+            DarkKnightEquipList.Add(new InitialEquip(SlotType.Arms, 15, 50, false, 159));
+            DarkKnightEquipList.Add(new InitialEquip(SlotType.Arms, 25, 50, false, 161));
+            PaladinEquipList.Add(new InitialEquip(SlotType.MainHand, 50, 50, false, 26));
+            PaladinEquipList.Add(new InitialEquip(SlotType.Helmet, 20, 50, false, 113));
+            PaladinEquipList.Add(new InitialEquip(SlotType.OffHand, 20, 50, false, 100));
+            PaladinEquipList.Add(new InitialEquip(SlotType.Armor, 20, 50, false, 133));
+            PaladinEquipList.Add(new InitialEquip(SlotType.Arms, 20, 50, false, 160));
+            SpearEquipList.Add(new InitialEquip(SlotType.MainHand, 1, 10, false, 35));
+            SpearEquipList.Add(new InitialEquip(SlotType.MainHand, 20, 50, false, 36));
+            SpearEquipList.Add(new InitialEquip(SlotType.MainHand, 20, 50, false, 41));
+            SpearEquipList.Add(new InitialEquip(SlotType.MainHand, 50, 50, false, 37));
+            SpearEquipList.Add(new InitialEquip(SlotType.MainHand, 50, 50, false, 38));
+            // EmptySlotEquipList holds only empty entries. It is added to almost every
             // character so that an off hand, helmet or arms slot can come up empty at low levels.
-            NinjaLeftHandEquipList.Add(new InitialEquip(SlotType.OffHand, 1, 50, false, 0)); //None
-            NinjaLeftHandEquipList.Add(new InitialEquip(SlotType.Helmet, 1, 20, false, 0)); //None
-            NinjaLeftHandEquipList.Add(new InitialEquip(SlotType.Arms, 1, 20, false, 0)); //None
-            ClothListLateEquipList.Add(new InitialEquip(SlotType.Arms, 1, 50, false, 156));
-            ClothListLateEquipList.Add(new InitialEquip(SlotType.Arms, 20, 50, false, 161));
-            ClothListLateEquipList.Add(new InitialEquip(SlotType.Armor, 1, 25, false, 129));
-            ClothListLateEquipList.Add(new InitialEquip(SlotType.Armor, 20, 50, false, 134));
-            ClothListLateEquipList.Add(new InitialEquip(SlotType.OffHand, 1, 50, false, 97));
-            ClothListLateEquipList.Add(new InitialEquip(SlotType.OffHand, 20, 50, false, 101));
-            ClothListLateEquipList.Add(new InitialEquip(SlotType.Helmet, 1, 25, false, 109));
-            ClothListLateEquipList.Add(new InitialEquip(SlotType.Helmet, 20, 50, false, 114));
+            EmptySlotEquipList.Add(new InitialEquip(SlotType.OffHand, 1, 50, false, 0)); //None
+            EmptySlotEquipList.Add(new InitialEquip(SlotType.Helmet, 1, 20, false, 0)); //None
+            EmptySlotEquipList.Add(new InitialEquip(SlotType.Arms, 1, 20, false, 0)); //None
+            HeavyArmorEquipList.Add(new InitialEquip(SlotType.Arms, 1, 50, false, 156));
+            HeavyArmorEquipList.Add(new InitialEquip(SlotType.Arms, 20, 50, false, 161));
+            HeavyArmorEquipList.Add(new InitialEquip(SlotType.Armor, 1, 25, false, 129));
+            HeavyArmorEquipList.Add(new InitialEquip(SlotType.Armor, 20, 50, false, 134));
+            HeavyArmorEquipList.Add(new InitialEquip(SlotType.OffHand, 1, 50, false, 97));
+            HeavyArmorEquipList.Add(new InitialEquip(SlotType.OffHand, 20, 50, false, 101));
+            HeavyArmorEquipList.Add(new InitialEquip(SlotType.Helmet, 1, 25, false, 109));
+            HeavyArmorEquipList.Add(new InitialEquip(SlotType.Helmet, 20, 50, false, 114));
             WhipEquipList.Add(new InitialEquip(SlotType.MainHand, 1, 20, false, 51));
             WhipEquipList.Add(new InitialEquip(SlotType.MainHand, 20, 50, false, 52));
             WhipEquipList.Add(new InitialEquip(SlotType.MainHand, 25, 50, false, 53));
@@ -314,37 +314,37 @@ namespace FFIV_The_Lunarian_Shuffle
             KnifeEquipList.Add(new InitialEquip(SlotType.MainHand, 10, 25, false, 59));
             KnifeEquipList.Add(new InitialEquip(SlotType.MainHand, 15, 25, false, 60));
             KnifeEquipList.Add(new InitialEquip(SlotType.MainHand, 25, 50, false, 50));
-            SwordEquipList.Add(new InitialEquip(SlotType.MainHand, 1, 5, false, 7));
-            SwordEquipList.Add(new InitialEquip(SlotType.MainHand, 5, 10, false, 8));
-            SwordEquipList.Add(new InitialEquip(SlotType.MainHand, 15, 50, false, 9));
-            SwordEquipList.Add(new InitialEquip(SlotType.MainHand, 15, 50, false, 10));
-            SwordEquipList.Add(new InitialEquip(SlotType.MainHand, 50, 50, false, 11));
-            SwordEquipList.Add(new InitialEquip(SlotType.Helmet, 1, 10, false, 119));
-            SwordEquipList.Add(new InitialEquip(SlotType.Helmet, 1, 25, false, 120));
-            SwordEquipList.Add(new InitialEquip(SlotType.Helmet, 20, 50, false, 121));
-            SwordEquipList.Add(new InitialEquip(SlotType.Arms, 50, 50, false, 171));
-            SwordEquipList.Add(new InitialEquip(SlotType.Armor, 15, 50, false, 143));
-            SwordAndShieldEquipList.Add(new InitialEquip(SlotType.MainHand, 1, 5, false, 15));
-            SwordAndShieldEquipList.Add(new InitialEquip(SlotType.MainHand, 10, 25, false, 16));
-            SwordAndShieldEquipList.Add(new InitialEquip(SlotType.MainHand, 10, 50, false, 17));
-            SwordAndShieldEquipList.Add(new InitialEquip(SlotType.MainHand, 20, 50, false, 18));
-            SwordAndShieldEquipList.Add(new InitialEquip(SlotType.Helmet, 1, 10, false, 119));
-            SwordAndShieldEquipList.Add(new InitialEquip(SlotType.Helmet, 1, 25, false, 120));
-            SwordAndShieldEquipList.Add(new InitialEquip(SlotType.Helmet, 20, 50, false, 121));
-            SwordAndShieldEquipList.Add(new InitialEquip(SlotType.Helmet, 50, 50, false, 122));
-            SwordAndShieldEquipList.Add(new InitialEquip(SlotType.Armor, 15, 50, false, 143));
-            CrownsEquipmentList.Add(new InitialEquip(SlotType.Helmet, 1, 5, false, 119));
-            CrownsEquipmentList.Add(new InitialEquip(SlotType.Helmet, 1, 25, false, 120));
-            CrownsEquipmentList.Add(new InitialEquip(SlotType.Helmet, 25, 50, false, 125));
-            CrownsEquipmentList.Add(new InitialEquip(SlotType.Arms, 50, 50, false, 170));
-            CrownsEquipmentList.Add(new InitialEquip(SlotType.Armor, 15, 50, false, 152));
-            ShieldEquipList.Add(new InitialEquip(SlotType.Arms, 1, 50, false, 167));
-            ShieldEquipList.Add(new InitialEquip(SlotType.Arms, 10, 50, false, 168));
-            ShieldEquipList.Add(new InitialEquip(SlotType.Arms, 20, 50, false, 169));
-            RegularArmor.Add(new InitialEquip(SlotType.Armor, 1, 10, false, 141));
-            RegularArmor.Add(new InitialEquip(SlotType.Armor, 1, 25, false, 142));
-            RegularArmor.Add(new InitialEquip(SlotType.Armor, 5, 50, false, 150));
-            RegularArmor.Add(new InitialEquip(SlotType.Armor, 5, 50, false, 151));
+            RodEquipList.Add(new InitialEquip(SlotType.MainHand, 1, 5, false, 7));
+            RodEquipList.Add(new InitialEquip(SlotType.MainHand, 5, 10, false, 8));
+            RodEquipList.Add(new InitialEquip(SlotType.MainHand, 15, 50, false, 9));
+            RodEquipList.Add(new InitialEquip(SlotType.MainHand, 15, 50, false, 10));
+            RodEquipList.Add(new InitialEquip(SlotType.MainHand, 50, 50, false, 11));
+            RodEquipList.Add(new InitialEquip(SlotType.Helmet, 1, 10, false, 119));
+            RodEquipList.Add(new InitialEquip(SlotType.Helmet, 1, 25, false, 120));
+            RodEquipList.Add(new InitialEquip(SlotType.Helmet, 20, 50, false, 121));
+            RodEquipList.Add(new InitialEquip(SlotType.Arms, 50, 50, false, 171));
+            RodEquipList.Add(new InitialEquip(SlotType.Armor, 15, 50, false, 143));
+            StaffEquipList.Add(new InitialEquip(SlotType.MainHand, 1, 5, false, 15));
+            StaffEquipList.Add(new InitialEquip(SlotType.MainHand, 10, 25, false, 16));
+            StaffEquipList.Add(new InitialEquip(SlotType.MainHand, 10, 50, false, 17));
+            StaffEquipList.Add(new InitialEquip(SlotType.MainHand, 20, 50, false, 18));
+            StaffEquipList.Add(new InitialEquip(SlotType.Helmet, 1, 10, false, 119));
+            StaffEquipList.Add(new InitialEquip(SlotType.Helmet, 1, 25, false, 120));
+            StaffEquipList.Add(new InitialEquip(SlotType.Helmet, 20, 50, false, 121));
+            StaffEquipList.Add(new InitialEquip(SlotType.Helmet, 50, 50, false, 122));
+            StaffEquipList.Add(new InitialEquip(SlotType.Armor, 15, 50, false, 143));
+            LightArmorEquipList.Add(new InitialEquip(SlotType.Helmet, 1, 5, false, 119));
+            LightArmorEquipList.Add(new InitialEquip(SlotType.Helmet, 1, 25, false, 120));
+            LightArmorEquipList.Add(new InitialEquip(SlotType.Helmet, 25, 50, false, 125));
+            LightArmorEquipList.Add(new InitialEquip(SlotType.Arms, 50, 50, false, 170));
+            LightArmorEquipList.Add(new InitialEquip(SlotType.Armor, 15, 50, false, 152));
+            RingEquipList.Add(new InitialEquip(SlotType.Arms, 1, 50, false, 167));
+            RingEquipList.Add(new InitialEquip(SlotType.Arms, 10, 50, false, 168));
+            RingEquipList.Add(new InitialEquip(SlotType.Arms, 20, 50, false, 169));
+            RobeEquipList.Add(new InitialEquip(SlotType.Armor, 1, 10, false, 141));
+            RobeEquipList.Add(new InitialEquip(SlotType.Armor, 1, 25, false, 142));
+            RobeEquipList.Add(new InitialEquip(SlotType.Armor, 5, 50, false, 150));
+            RobeEquipList.Add(new InitialEquip(SlotType.Armor, 5, 50, false, 151));
             // Bows and arrows are drawn only on the archery path, using SlotType.Any, so their own
             // slot values do not limit the draw.
             BowEquips.Add(new InitialEquip(SlotType.OffHand, 1, 5, false, 77));
@@ -362,38 +362,38 @@ namespace FFIV_The_Lunarian_Shuffle
             ArrowEquips.Add(new InitialEquip(SlotType.MainHand, 50, 50, false, 92));
             // The same item IDs appear as both MainHand and OffHand entries. This lets the
             // character hold one in each hand.
-            ClothListEarlyEquipList.Add(new InitialEquip(SlotType.MainHand, 1, 50, false, 1));
-            ClothListEarlyEquipList.Add(new InitialEquip(SlotType.MainHand, 1, 50, false, 2));
-            ClothListEarlyEquipList.Add(new InitialEquip(SlotType.MainHand, 1, 50, false, 3));
-            ClothListEarlyEquipList.Add(new InitialEquip(SlotType.MainHand, 20, 50, false, 4));
-            ClothListEarlyEquipList.Add(new InitialEquip(SlotType.MainHand, 50, 50, false, 5));
-            ClothListEarlyEquipList.Add(new InitialEquip(SlotType.OffHand, 15, 50, false, 1));
-            ClothListEarlyEquipList.Add(new InitialEquip(SlotType.OffHand, 15, 50, false, 2));
-            ClothListEarlyEquipList.Add(new InitialEquip(SlotType.OffHand, 15, 50, false, 3));
-            ClothListEarlyEquipList.Add(new InitialEquip(SlotType.OffHand, 25, 50, false, 4));
-            RobeEquipList.Add(new InitialEquip(SlotType.MainHand, 10, 25, false, 43));
-            RobeEquipList.Add(new InitialEquip(SlotType.MainHand, 10, 50, false, 66));
-            RobeEquipList.Add(new InitialEquip(SlotType.MainHand, 25, 50, false, 44));
-            RobeEquipList.Add(new InitialEquip(SlotType.MainHand, 50, 50, false, 45));
-            RobeEquipList.Add(new InitialEquip(SlotType.MainHand, 50, 50, false, 67));
-            RobeEquipList.Add(new InitialEquip(SlotType.OffHand, 15, 50, false, 43));
-            RobeEquipList.Add(new InitialEquip(SlotType.OffHand, 20, 50, false, 66));
-            RobeEquipList.Add(new InitialEquip(SlotType.OffHand, 50, 50, false, 44));
-            RobeEquipList.Add(new InitialEquip(SlotType.OffHand, 50, 50, false, 45));
-            GlovesEquipList.Add(new InitialEquip(SlotType.MainHand, 20, 50, false, 32));
-            GlovesEquipList.Add(new InitialEquip(SlotType.MainHand, 25, 50, false, 61));
-            GauntletEquip.Add(new InitialEquip(SlotType.MainHand, 1, 20, false, 56));
-            GauntletEquip.Add(new InitialEquip(SlotType.MainHand, 25, 50, false, 57));
-            GauntletEquip.Add(new InitialEquip(SlotType.MainHand, 50, 50, true, 71));
+            ClawEquipList.Add(new InitialEquip(SlotType.MainHand, 1, 50, false, 1));
+            ClawEquipList.Add(new InitialEquip(SlotType.MainHand, 1, 50, false, 2));
+            ClawEquipList.Add(new InitialEquip(SlotType.MainHand, 1, 50, false, 3));
+            ClawEquipList.Add(new InitialEquip(SlotType.MainHand, 20, 50, false, 4));
+            ClawEquipList.Add(new InitialEquip(SlotType.MainHand, 50, 50, false, 5));
+            ClawEquipList.Add(new InitialEquip(SlotType.OffHand, 15, 50, false, 1));
+            ClawEquipList.Add(new InitialEquip(SlotType.OffHand, 15, 50, false, 2));
+            ClawEquipList.Add(new InitialEquip(SlotType.OffHand, 15, 50, false, 3));
+            ClawEquipList.Add(new InitialEquip(SlotType.OffHand, 25, 50, false, 4));
+            NinjaEquipList.Add(new InitialEquip(SlotType.MainHand, 10, 25, false, 43));
+            NinjaEquipList.Add(new InitialEquip(SlotType.MainHand, 10, 50, false, 66));
+            NinjaEquipList.Add(new InitialEquip(SlotType.MainHand, 25, 50, false, 44));
+            NinjaEquipList.Add(new InitialEquip(SlotType.MainHand, 50, 50, false, 45));
+            NinjaEquipList.Add(new InitialEquip(SlotType.MainHand, 50, 50, false, 67));
+            NinjaEquipList.Add(new InitialEquip(SlotType.OffHand, 15, 50, false, 43));
+            NinjaEquipList.Add(new InitialEquip(SlotType.OffHand, 20, 50, false, 66));
+            NinjaEquipList.Add(new InitialEquip(SlotType.OffHand, 50, 50, false, 44));
+            NinjaEquipList.Add(new InitialEquip(SlotType.OffHand, 50, 50, false, 45));
+            SwordEquipList.Add(new InitialEquip(SlotType.MainHand, 20, 50, false, 32));
+            SwordEquipList.Add(new InitialEquip(SlotType.MainHand, 25, 50, false, 61));
+            AxeEquipList.Add(new InitialEquip(SlotType.MainHand, 1, 20, false, 56));
+            AxeEquipList.Add(new InitialEquip(SlotType.MainHand, 25, 50, false, 57));
+            AxeEquipList.Add(new InitialEquip(SlotType.MainHand, 50, 50, true, 71));
             HammerEquipList.Add(new InitialEquip(SlotType.MainHand, 1, 25, true, 75));
             HammerEquipList.Add(new InitialEquip(SlotType.MainHand, 20, 50, true, 73));
             HammerEquipList.Add(new InitialEquip(SlotType.MainHand, 25, 50, true, 74));
-            LightArmorList.Add(new InitialEquip(SlotType.MainHand, 1, 20, true, 68));
-            LightArmorList.Add(new InitialEquip(SlotType.MainHand, 10, 25, true, 69));
-            LightArmorList.Add(new InitialEquip(SlotType.Helmet, 25, 50, false, 125));
-            LightArmorList.Add(new InitialEquip(SlotType.Armor, 15, 50, false, 152));
-            LightArmorList.Add(new InitialEquip(SlotType.Helmet, 5, 10, false, 119));
-            LightArmorList.Add(new InitialEquip(SlotType.Helmet, 1, 25, false, 120));
+            HarpEquipList.Add(new InitialEquip(SlotType.MainHand, 1, 20, true, 68));
+            HarpEquipList.Add(new InitialEquip(SlotType.MainHand, 10, 25, true, 69));
+            HarpEquipList.Add(new InitialEquip(SlotType.Helmet, 25, 50, false, 125));
+            HarpEquipList.Add(new InitialEquip(SlotType.Armor, 15, 50, false, 152));
+            HarpEquipList.Add(new InitialEquip(SlotType.Helmet, 5, 10, false, 119));
+            HarpEquipList.Add(new InitialEquip(SlotType.Helmet, 1, 25, false, 120));
 
             // Hard mode adds one extra empty entry per slot, valid at every level. This raises the
             // odds of a blank slot without removing any item.
@@ -409,7 +409,7 @@ namespace FFIV_The_Lunarian_Shuffle
             // pools is listed twice, which doubles its chance in PickRandomEquip.
             temp = GetCharacterByID(CharacterID.DKCecil);
             temp.InitialEquipList = new List<InitialEquip>();
-            temp.InitialEquipList.AddRange(AnyEquipmentEquipList);
+            temp.InitialEquipList.AddRange(DarkKnightEquipList);
             temp.rightHanded = true;
             // ArcheryPercent is compared against RNG.Next(100), so 0 never takes the bow path and
             // 75 takes it about three times in four.
@@ -417,13 +417,13 @@ namespace FFIV_The_Lunarian_Shuffle
 
             temp = GetCharacterByID(CharacterID.Kain);
             temp.InitialEquipList = new List<InitialEquip>();
-            temp.InitialEquipList.AddRange(NinjaLeftHandEquipList);
-            temp.InitialEquipList.AddRange(ClothListLateEquipList);
-            temp.InitialEquipList.AddRange(CrownsEquipmentList);
-            temp.InitialEquipList.AddRange(RegularArmor);
-            temp.InitialEquipList.AddRange(NinjaRightHandEquipList);
-            temp.InitialEquipList.AddRange(GlovesEquipList);
-            temp.InitialEquipList.AddRange(GauntletEquip);
+            temp.InitialEquipList.AddRange(EmptySlotEquipList);
+            temp.InitialEquipList.AddRange(HeavyArmorEquipList);
+            temp.InitialEquipList.AddRange(LightArmorEquipList);
+            temp.InitialEquipList.AddRange(RobeEquipList);
+            temp.InitialEquipList.AddRange(SpearEquipList);
+            temp.InitialEquipList.AddRange(SwordEquipList);
+            temp.InitialEquipList.AddRange(AxeEquipList);
             temp.InitialEquipList.AddRange(KnifeEquipList);
             // rightHanded chooses which result bytes hold the weapon and which hold the off hand
             // in GetInitialEquipment.
@@ -432,11 +432,11 @@ namespace FFIV_The_Lunarian_Shuffle
 
             temp = GetCharacterByID(CharacterID.Rydia);
             temp.InitialEquipList = new List<InitialEquip>();
-            temp.InitialEquipList.AddRange(NinjaLeftHandEquipList);
-            temp.InitialEquipList.AddRange(RegularArmor);
-            temp.InitialEquipList.AddRange(ShieldEquipList);
-            temp.InitialEquipList.AddRange(CrownsEquipmentList);
-            temp.InitialEquipList.AddRange(SwordEquipList);
+            temp.InitialEquipList.AddRange(EmptySlotEquipList);
+            temp.InitialEquipList.AddRange(RobeEquipList);
+            temp.InitialEquipList.AddRange(RingEquipList);
+            temp.InitialEquipList.AddRange(LightArmorEquipList);
+            temp.InitialEquipList.AddRange(RodEquipList);
             temp.InitialEquipList.AddRange(WhipEquipList);
             temp.InitialEquipList.AddRange(KnifeEquipList);
             temp.rightHanded = true;
@@ -444,113 +444,113 @@ namespace FFIV_The_Lunarian_Shuffle
 
             temp = GetCharacterByID(CharacterID.Tellah);
             temp.InitialEquipList = new List<InitialEquip>();
-            temp.InitialEquipList.AddRange(NinjaLeftHandEquipList);
-            temp.InitialEquipList.AddRange(RegularArmor);
-            temp.InitialEquipList.AddRange(ShieldEquipList);
-            temp.InitialEquipList.AddRange(SwordEquipList);
-            temp.InitialEquipList.AddRange(SwordAndShieldEquipList);
+            temp.InitialEquipList.AddRange(EmptySlotEquipList);
+            temp.InitialEquipList.AddRange(RobeEquipList);
+            temp.InitialEquipList.AddRange(RingEquipList);
+            temp.InitialEquipList.AddRange(RodEquipList);
+            temp.InitialEquipList.AddRange(StaffEquipList);
             temp.rightHanded = true;
             temp.ArcheryPercent = 0;
 
             temp = GetCharacterByID(CharacterID.Edward);
             temp.InitialEquipList = new List<InitialEquip>();
-            temp.InitialEquipList.AddRange(NinjaLeftHandEquipList);
-            temp.InitialEquipList.AddRange(RegularArmor);
-            temp.InitialEquipList.AddRange(ShieldEquipList);
-            temp.InitialEquipList.AddRange(LightArmorList);
+            temp.InitialEquipList.AddRange(EmptySlotEquipList);
+            temp.InitialEquipList.AddRange(RobeEquipList);
+            temp.InitialEquipList.AddRange(RingEquipList);
+            temp.InitialEquipList.AddRange(HarpEquipList);
             temp.InitialEquipList.AddRange(KnifeEquipList);
             temp.rightHanded = true;
             temp.ArcheryPercent = 40;
 
             temp = GetCharacterByID(CharacterID.Rosa);
             temp.InitialEquipList = new List<InitialEquip>();
-            temp.InitialEquipList.AddRange(NinjaLeftHandEquipList);
-            temp.InitialEquipList.AddRange(RegularArmor);
-            temp.InitialEquipList.AddRange(ShieldEquipList);
-            temp.InitialEquipList.AddRange(SwordAndShieldEquipList);
+            temp.InitialEquipList.AddRange(EmptySlotEquipList);
+            temp.InitialEquipList.AddRange(RobeEquipList);
+            temp.InitialEquipList.AddRange(RingEquipList);
+            temp.InitialEquipList.AddRange(StaffEquipList);
             temp.rightHanded = true;
             temp.ArcheryPercent = 75;
 
             temp = GetCharacterByID(CharacterID.Yang);
             temp.InitialEquipList = new List<InitialEquip>();
-            temp.InitialEquipList.AddRange(NinjaLeftHandEquipList);
-            temp.InitialEquipList.AddRange(RegularArmor);
-            temp.InitialEquipList.AddRange(ShieldEquipList);
-            temp.InitialEquipList.AddRange(CrownsEquipmentList);
-            temp.InitialEquipList.AddRange(ClothListEarlyEquipList);
+            temp.InitialEquipList.AddRange(EmptySlotEquipList);
+            temp.InitialEquipList.AddRange(RobeEquipList);
+            temp.InitialEquipList.AddRange(RingEquipList);
+            temp.InitialEquipList.AddRange(LightArmorEquipList);
+            temp.InitialEquipList.AddRange(ClawEquipList);
             temp.rightHanded = true;
             temp.ArcheryPercent = 0;
 
 
             temp = GetCharacterByID(CharacterID.Palom);
             temp.InitialEquipList = new List<InitialEquip>();
-            temp.InitialEquipList.AddRange(NinjaLeftHandEquipList);
-            temp.InitialEquipList.AddRange(RegularArmor);
-            temp.InitialEquipList.AddRange(ShieldEquipList);
-            temp.InitialEquipList.AddRange(SwordEquipList);
+            temp.InitialEquipList.AddRange(EmptySlotEquipList);
+            temp.InitialEquipList.AddRange(RobeEquipList);
+            temp.InitialEquipList.AddRange(RingEquipList);
+            temp.InitialEquipList.AddRange(RodEquipList);
             temp.InitialEquipList.AddRange(KnifeEquipList);
             temp.rightHanded = false;
             temp.ArcheryPercent = 25;
 
             temp = GetCharacterByID(CharacterID.Porom);
             temp.InitialEquipList = new List<InitialEquip>();
-            temp.InitialEquipList.AddRange(NinjaLeftHandEquipList);
-            temp.InitialEquipList.AddRange(RegularArmor);
-            temp.InitialEquipList.AddRange(ShieldEquipList);
-            temp.InitialEquipList.AddRange(SwordAndShieldEquipList);
+            temp.InitialEquipList.AddRange(EmptySlotEquipList);
+            temp.InitialEquipList.AddRange(RobeEquipList);
+            temp.InitialEquipList.AddRange(RingEquipList);
+            temp.InitialEquipList.AddRange(StaffEquipList);
             temp.rightHanded = true;
             temp.ArcheryPercent = 50;
 
             temp = GetCharacterByID(CharacterID.PCecil);
             temp.InitialEquipList = new List<InitialEquip>();
-            temp.InitialEquipList.AddRange(NinjaLeftHandEquipList);
-            temp.InitialEquipList.AddRange(RegularArmor);
-            temp.InitialEquipList.AddRange(ClothListLateEquipList);
-            temp.InitialEquipList.AddRange(FlailsBellsMaceList);
-            temp.InitialEquipList.AddRange(SwordAndShieldEquipList);
-            temp.InitialEquipList.AddRange(CrownsEquipmentList);
-            temp.InitialEquipList.AddRange(GlovesEquipList);
-            temp.InitialEquipList.AddRange(GauntletEquip);
+            temp.InitialEquipList.AddRange(EmptySlotEquipList);
+            temp.InitialEquipList.AddRange(RobeEquipList);
+            temp.InitialEquipList.AddRange(HeavyArmorEquipList);
+            temp.InitialEquipList.AddRange(PaladinEquipList);
+            temp.InitialEquipList.AddRange(StaffEquipList);
+            temp.InitialEquipList.AddRange(LightArmorEquipList);
+            temp.InitialEquipList.AddRange(SwordEquipList);
+            temp.InitialEquipList.AddRange(AxeEquipList);
             temp.InitialEquipList.AddRange(KnifeEquipList);
             temp.rightHanded = true;
             temp.ArcheryPercent = 15;
 
             temp = GetCharacterByID(CharacterID.Cid);
             temp.InitialEquipList = new List<InitialEquip>();
-            temp.InitialEquipList.AddRange(NinjaLeftHandEquipList);
-            temp.InitialEquipList.AddRange(RegularArmor);
-            temp.InitialEquipList.AddRange(ClothListLateEquipList);
-            temp.InitialEquipList.AddRange(CrownsEquipmentList);
-            temp.InitialEquipList.AddRange(GauntletEquip);
+            temp.InitialEquipList.AddRange(EmptySlotEquipList);
+            temp.InitialEquipList.AddRange(RobeEquipList);
+            temp.InitialEquipList.AddRange(HeavyArmorEquipList);
+            temp.InitialEquipList.AddRange(LightArmorEquipList);
+            temp.InitialEquipList.AddRange(AxeEquipList);
             temp.InitialEquipList.AddRange(HammerEquipList);
             temp.rightHanded = true;
             temp.ArcheryPercent = 15;
 
             temp = GetCharacterByID(CharacterID.Edge);
             temp.InitialEquipList = new List<InitialEquip>();
-            temp.InitialEquipList.AddRange(NinjaLeftHandEquipList);
-            temp.InitialEquipList.AddRange(RegularArmor);
-            temp.InitialEquipList.AddRange(ShieldEquipList);
-            temp.InitialEquipList.AddRange(CrownsEquipmentList);
+            temp.InitialEquipList.AddRange(EmptySlotEquipList);
             temp.InitialEquipList.AddRange(RobeEquipList);
-            temp.InitialEquipList.AddRange(ClothListEarlyEquipList);
+            temp.InitialEquipList.AddRange(RingEquipList);
+            temp.InitialEquipList.AddRange(LightArmorEquipList);
+            temp.InitialEquipList.AddRange(NinjaEquipList);
+            temp.InitialEquipList.AddRange(ClawEquipList);
             temp.InitialEquipList.AddRange(KnifeEquipList);
             temp.rightHanded = true;
             temp.ArcheryPercent = 0;
 
             temp = GetCharacterByID(CharacterID.FuSoYa);
             temp.InitialEquipList = new List<InitialEquip>();
-            temp.InitialEquipList.AddRange(NinjaLeftHandEquipList);
-            temp.InitialEquipList.AddRange(RegularArmor);
-            temp.InitialEquipList.AddRange(ShieldEquipList);
-            temp.InitialEquipList.AddRange(SwordAndShieldEquipList);
-            temp.InitialEquipList.AddRange(SwordEquipList);
+            temp.InitialEquipList.AddRange(EmptySlotEquipList);
+            temp.InitialEquipList.AddRange(RobeEquipList);
+            temp.InitialEquipList.AddRange(RingEquipList);
+            temp.InitialEquipList.AddRange(StaffEquipList);
+            temp.InitialEquipList.AddRange(RodEquipList);
             temp.rightHanded = true;
             temp.ArcheryPercent = 25;
 
             temp = GetCharacterByID(CharacterID.Golbez);
             temp.InitialEquipList = new List<InitialEquip>();
-            temp.InitialEquipList.AddRange(AnyEquipmentEquipList);
+            temp.InitialEquipList.AddRange(DarkKnightEquipList);
             temp.rightHanded = false;
             temp.ArcheryPercent = 0;
 
@@ -1151,12 +1151,12 @@ namespace FFIV_The_Lunarian_Shuffle
             }
             else
             {
-                InitialEquip Round3 = PickRandomEquip(Level, SlotType.MainHand, TheList, RNG);
-                results[TypeOffset] = Round3.ItemID;
+                InitialEquip MainHandPick = PickRandomEquip(Level, SlotType.MainHand, TheList, RNG);
+                results[TypeOffset] = MainHandPick.ItemID;
                 // Normal weapons always get a quantity of 1.
                 results[LeftHandQuantityOffset] = 1;
                 // A two-handed pick leaves the off hand empty and sets the flag to 0.
-                if (Round3.TwoHanded)
+                if (MainHandPick.TwoHanded)
                 {
                     results[LeftHandTypeOffset] = 0;
                     results[HandednessOffset] = 0;
