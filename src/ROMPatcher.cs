@@ -16,7 +16,7 @@ namespace FFIV_The_Lunarian_Shuffle
         /// </summary>
         public static byte[] PatchOriginal(byte[] PatchThisBuffer, byte[] PatchDataBuffer)
         {
-            byte[] backup = (byte[])PatchThisBuffer.Clone();
+            byte[] patched = (byte[])PatchThisBuffer.Clone();
             int playhead = 0;
             int inputPlayhead = 0;
             int writeCount = 0;
@@ -31,11 +31,11 @@ namespace FFIV_The_Lunarian_Shuffle
                 for (int i = 0; i < writeCount; i++)
                 {
                     // XOR by the stored difference turns original bytes into modified ones.
-                    backup[inputPlayhead + i] = (byte)(backup[inputPlayhead + i] ^ PatchDataBuffer[playhead + i]);
+                    patched[inputPlayhead + i] = (byte)(patched[inputPlayhead + i] ^ PatchDataBuffer[playhead + i]);
                 }
                 playhead += writeCount;
             }
-            return backup;
+            return patched;
         }
         /// <summary>
         /// Compares two images of equal length and writes the records PatchOriginal reads. It
