@@ -28,7 +28,7 @@ namespace FFIV_The_Lunarian_Shuffle.Tests
 
         internal static void Check(RandomizerForm form, string Name)
         {
-            object box = typeof(RandomizerForm).GetField(Name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            object box = FormTests.Get<object>(form, Name);
             if (box is CheckBox)
                 ((CheckBox)box).Checked = true;
             else
